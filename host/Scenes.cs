@@ -154,6 +154,11 @@ public static class Scenes
         return g;
     }
 
+    static Text TextOn(GameObject panel, string name)
+    {
+        return Make(name, panel.transform).AddComponent<Text>();
+    }
+
     static Color[] Colors()
     {
         return new Color[] { new Color(0.2f, 0.8f, 0.2f), new Color(0.9f, 0.8f, 0.1f), new Color(0.8f, 0.2f, 0.2f) };
@@ -176,6 +181,7 @@ public static class Scenes
         menu.Text_youRente = Inactive(Make("Text_youRente", holder.transform)).AddComponent<Text>();
         menu.Text_youRente.text = "You rented this weapon";
         menu.ObjMessageCanvas = Inactive(Make("ObjMessageCanvas", holder.transform));
+        menu.TextMassage = TextOn(menu.ObjMessageCanvas, "TextMassage");
         Fill(menu, holder.transform);
 
         ShareAndRate share = Make("Share", null).AddComponent<ShareAndRate>();
@@ -192,7 +198,7 @@ public static class Scenes
         Box(Make("Ground", null, 0, 0, 0, "Terrain"), -0.5f, 400, 1, 400);
         Make("AllPin", null, 0, 0, 20, "AllPin");
         Make("POS_Car", null, 0, 0, 30, "POS_Car");
-        Transform carSpawn = Point("POSShowCar", null, 0, 0, 50, 0, 180);
+        Transform carSpawn = Point("POSShowCar", null, 0, 0, 100, 0, 180);
         Box(Make("Wall", null, 8, 0, 12, "Block1"), 1, 1, 2, 4);
         GameObject friendly = Make("Friendly", null, -15, 0, 15);
         friendly.layer = 12;
@@ -287,6 +293,7 @@ public static class Scenes
         carrierHealth.DamegeHealth = 10;
         carrierHealth.ShakeAmuend = 0.3f;
         carrierHealth.DitPlayerInModarha = effect;
+        m113.SetActive(false);
 
         // The tank: hull tagged HeadPlayer, the cannon's camera aims the shot.
         GameObject tank = Make("Tank", null, 0, 0, 0, "HeadPlayer");
@@ -363,7 +370,6 @@ public static class Scenes
         stop.Tyep_Instantiate = new bool[2];
         stop.TheTotalNumber = new List<int> { 10, 12, 8, 14, 16, 18, 20, 22 };
         stop.TheMessageOfGeneral = new string[2];
-        stop.AllTextMessageOfTheGeneral = Many(2, i => Make("AllTextMessageOfTheGeneral[" + i + "]", stopHolder.transform).AddComponent<Text>());
         stop.PosTheSun = new Vector3[] { new Vector3(50, 30, 0), new Vector3(10, 200, 0), new Vector3(170, 30, 0), new Vector3(350, 100, 0) };
         stop.AllSkysThisScene = Many(4, i => new Material("Sky" + i));
         stop.BoolsGerphic = Many(3, i => Make("BoolsGerphic[" + i + "]", stopHolder.transform));
@@ -378,14 +384,24 @@ public static class Scenes
         stop.ScrollHeadRotate.value = 23;
         stop.ObjMessageTarget = Inactive(Make("ObjMessageTarget", stopHolder.transform));
         stop.ObjMessageMeneral = Inactive(Make("ObjMessageMeneral", stopHolder.transform));
+        stop.AllTextMessageOfTheGeneral = Many(2, i => TextOn(stop.ObjMessageMeneral, "AllTextMessageOfTheGeneral[" + i + "]"));
+        stop.ManyKill = TextOn(stop.ObjMessageTarget, "ManyKill");
+        stop.PriceKillEnemy = TextOn(stop.ObjMessageTarget, "PriceKillEnemy");
         stop.MainGameOverOrVictory = Inactive(Make("MainGameOverOrVictory", stopHolder.transform));
         stop.Mains = Many(2, i => Inactive(Make("Mains[" + i + "]", stopHolder.transform)));
         stop.DataVictoryOrGameOver = new MainStop.DataGorV();
         stop.DataVictoryOrGameOver.OrderOrder = new bool[] { true, false, false, true, true, false };
-        stop.DataVictoryOrGameOver.Main_Victory = Inactive(Make("Main_Victory", stopHolder.transform));
-        stop.DataVictoryOrGameOver.Main_GameOver = Inactive(Make("Main_GameOver", stopHolder.transform));
-        stop.DataVictoryOrGameOver.MainLevelAmount = Inactive(Make("MainLevelAmount", stopHolder.transform));
-        stop.DataVictoryOrGameOver.buttonNextLevel = Inactive(Make("buttonNextLevel", stopHolder.transform));
+        stop.DataVictoryOrGameOver.Main_Victory = Inactive(Make("Main_Victory", stop.MainGameOverOrVictory.transform));
+        stop.DataVictoryOrGameOver.Main_GameOver = Inactive(Make("Main_GameOver", stop.MainGameOverOrVictory.transform));
+        stop.DataVictoryOrGameOver.MainLevelAmount = Inactive(Make("MainLevelAmount", stop.MainGameOverOrVictory.transform));
+        stop.DataVictoryOrGameOver.buttonNextLevel = Inactive(Make("buttonNextLevel", stop.MainGameOverOrVictory.transform));
+        stop.DataVictoryOrGameOver.UILevelNamber = TextOn(stop.ObjMessageTarget, "UILevelNamber");
+        stop.DataVictoryOrGameOver.CauseOfLoss = TextOn(stop.DataVictoryOrGameOver.Main_GameOver, "CauseOfLoss");
+        stop.DataVictoryOrGameOver.UI_Sabject = TextOn(stop.DataVictoryOrGameOver.Main_Victory, "UI_Sabject");
+        stop.DataVictoryOrGameOver.UI_Kill = TextOn(stop.DataVictoryOrGameOver.Main_Victory, "UI_Kill");
+        stop.DataVictoryOrGameOver.UI_Reward = TextOn(stop.DataVictoryOrGameOver.Main_Victory, "UI_Reward");
+        stop.DataVictoryOrGameOver.UI_yourLevelNow = TextOn(stop.DataVictoryOrGameOver.MainLevelAmount, "UI_yourLevelNow");
+        stop.DataVictoryOrGameOver.UINextLevel = TextOn(stop.DataVictoryOrGameOver.MainLevelAmount, "UINextLevel");
 
         Fill(stop, stopHolder.transform);
         Fill(player, head.transform);
@@ -418,7 +434,7 @@ public static class Scenes
     {
         GameObject g = Make("Soldier", prefabs, 0, 0, 0, "Enemy_City");
         Box(g, 1, 1.2f, 2, 1.2f);
-        g.AddComponent<NavMeshAgent>();
+        g.AddComponent<NavMeshAgent>().speed = 5;
         Enemy_City enemy = g.AddComponent<Enemy_City>();
         enemy.EnemyMovement.TypeMove1 = true;
         enemy.EnemyMovement.RangeTheGizome = 200;

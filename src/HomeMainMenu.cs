@@ -117,11 +117,10 @@ public class HomeMainMenu : MonoBehaviour {
 		if (PrisentArmor <= 0) {
 			PrisentArmor = 0;
 		}
-		ButtonNamberGiraphic(1);
-		// Runs after ButtonNamberGiraphic(1), so the graphics index stored here overwrites the
-		// value just set, while the quality level applied for 1 stays in effect until the player
-		// picks again.
+		// Loads before ButtonNamberGiraphic(1), whose SaveData would otherwise write the unloaded
+		// armour and durability over the saved ones; the menu then opens on graphics 1.
 		GetDataThisScriptSaved();
+		ButtonNamberGiraphic(1);
 		DistributionOfStages();
 		Screen.sleepTimeout = - 1;
 		namberNusic = Random.Range(0, 5);
@@ -249,9 +248,6 @@ public class HomeMainMenu : MonoBehaviour {
 		if (Application.internetReachability != NetworkReachability.NotReachable) {
 			ButtonGetMoreMoany[3].interactable = true;
 			ObjWiFi.SetActive(false);
-			// TimeM is shared with the ad countdown in WatchAd, so a connection check clears that
-			// countdown too.
-			TimeM = 0;
 			ApplayShowOrHideWifi = false;
 		} else {
 			HideIconWifi();
@@ -591,6 +587,7 @@ public class HomeMainMenu : MonoBehaviour {
 			// The close control comes back after two seconds, so the reward cannot be claimed
 			// before the ad has shown.
 			Invoke("TureTheButton", 2f);
+			TypeWatchAD[1] = true;
 		} else {
 			MainGetMoreMoany[3].SetActive(false);
 			// Each closed ad adds 70 to the amount waiting to be paid.
