@@ -214,6 +214,10 @@ public static class Scenes
         Rigidbody bulletBody = Body(bullet, false);
         Sphere(bullet, 0.05f, false);
         bullet.AddComponent<DestroyBullet>();
+        GameObject casing = Make("Casing", prefabs);
+        Rigidbody casingBody = Body(casing, true);
+        Sphere(casing, 0.02f, false);
+        casing.AddComponent<DestroyBullet>();
         GameObject corpse = Make("Corpse", prefabs);
         Rigidbody corpseBody = Body(corpse, true);
         Sphere(corpse, 0.3f, false);
@@ -259,7 +263,7 @@ public static class Scenes
         player.WP.AudioReload = effect;
         player.WP.AllAudioClipFireGun = Many(5, i => effect);
         player.WP.EffectsEndGun = Many(4, i => effect);
-        player.WP.ObjNullRosasa = bulletBody;
+        player.WP.ObjNullRosasa = casingBody;
         player.WP.ObjTillRosasa = bulletBody;
         player.WP.Granada = hand;
         player.WP.Rid_GranadaGass = gas;
@@ -285,7 +289,7 @@ public static class Scenes
         carrier.FireGunM113.PosFireGun = Point("PosFireGun", turret, 0, 0, 0, 90);
         carrier.FireGunM113.PosBulletNull = Point("PosBulletNull", turret, 0.3f, 0, 0, 90);
         carrier.FireGunM113.BulletLine = bulletBody;
-        carrier.FireGunM113.TheBulletNull = bulletBody;
+        carrier.FireGunM113.TheBulletNull = casingBody;
         carrier.FireGunM113.ThisAllEffectFireGun = Many(4, i => effect);
         carrier.FireGunM113.TowColorRedOrWhite = new Color[] { Color.white, Color.red, Color.green };
         carrierHealth.ScriptMianStop = stop;
@@ -441,7 +445,7 @@ public static class Scenes
         enemy.DataFireGun.PosFireGun = Point("PosFireGun", g.transform, 0, 1.5f, 0.3f);
         enemy.DataFireGun.PosForLoopFireGun = Point("PosForLoopFireGun", g.transform, 0, 1.5f, 0.3f);
         enemy.DataFireGun.TimeFireGun = 0.3f;
-        enemy.DataFireGun.ShakeAmuend = 3;
+        enemy.DataFireGun.ShakeAmuend = 6;
         enemy.DataFireGun.EffectGun = Many(2, i => effect);
         enemy.ThisIsVhealthEnemy.DitThisEnemy = Many(2, i => effect);
         enemy.ThisIsVhealthEnemy.EffectBlood = effect;

@@ -42,11 +42,16 @@ static class Play
 
     public static float Number(string path) { return float.Parse(Get(path), System.Globalization.CultureInfo.InvariantCulture); }
 
-    // From the menu into a level, past its briefing.
-    public static void Level(int buildIndex, int level, int seed = 1)
+    // A level started with a saved game at that level and the AK owned, past its briefing.
+    public static void Level(int buildIndex, int level, int seed = 1, Action savedGame = null)
     {
-        Start(0, seed, () => PlayerPrefs.SetInt("YouLevelNow", level));
-        Do("run 1", "click HomeMainMenu.PlayLevel " + buildIndex, "run 31", "click MainStop.HideMassageTarget");
+        Start(buildIndex, seed, () =>
+        {
+            PlayerPrefs.SetInt("YouLevelNow", level);
+            PlayerPrefs.SetInt("ThisAllBuy1", 1);
+            if (savedGame != null) savedGame();
+        });
+        Do("run 2", "click MainStop.HideMassageTarget");
     }
 }
 
