@@ -484,7 +484,7 @@ public static class Scenes
         car.AllowStartWalkCar = true;
         car.Enemy = passenger;
         car.Explosion = effect;
-        car.Forwod = Point("Forwod", g.transform, 0, 0.8f, 2.3f);
+        car.Forwod = Point("Forwod", g.transform, 0, 2.7f, 2.3f);
         car.ShowFire = Inactive(Make("ShowFire", g.transform));
         car.PosPassengers = Many(4, i => Point("PosPassengers[" + i + "]", g.transform, i % 2 == 0 ? -2 : 2, 0, i < 2 ? 1 : -1));
         car.Wheels = Many(4, i => Point("Wheel" + i, g.transform, i % 2 == 0 ? -0.9f : 0.9f, 0.4f, i < 2 ? 1.4f : -1.4f));

@@ -54,6 +54,7 @@ public class MainStop : MonoBehaviour
     public GameObject TheEnemy;
     public int NamberEnemy;
     public float TimeInstantiate;
+    public float TimeInstantiateCar;
     public int SellectTheTotalNamber;
     public List<int> TheTotalNumber;
     public int ManyCar;
@@ -1029,8 +1030,8 @@ public class MainStop : MonoBehaviour
         // (20, or 5 from level 9) and later ones 35.
         if (Car_Instantiate && TheScore <= AllScore && ManyCar >= 1)
         {
-            TimeInstantiate += 1 * Time.deltaTime;
-            if (TimeInstantiate >= NowInstantiate)
+            TimeInstantiateCar += 1 * Time.deltaTime;
+            if (TimeInstantiateCar >= NowInstantiate)
             {
                 if (TheScore <= AllScore)
                 {
@@ -1040,7 +1041,7 @@ public class MainStop : MonoBehaviour
                     // cleared there so exactly one car is made per interval.
                     Tyep_Instantiate[0] = true;
                 }
-                TimeInstantiate = 0;           
+                TimeInstantiateCar = 0;           
             }
          if (Tyep_Instantiate[0])
             {

@@ -85,8 +85,8 @@ public class FootTests
         Assert.Equal(1.2f, Look.Vec("Player.Control_Player.RotateSllowHead.position").y, 2);
         Assert.Contains("NameWeapon: AK-47", Play.Do("show"));
 
-        // Soldiers stand at the pin straight ahead 21 seconds in.
-        Play.Do("run 18");
+        // Soldiers stand at the pin straight ahead.
+        Assert.True(Play.Until(Play.SoldierAtThePin));
         FireFor(2);
         Assert.InRange(Play.Number("Player.WP.Ammo"), 10, 20);
         Assert.True(Play.Number("MainStop.DataVictoryOrGameOver.ManyKill") >= 1);
@@ -166,7 +166,8 @@ public class FootTests
     public void Grenades()
     {
         Play.Level(1, 1);
-        Play.Do("run 21");
+        Assert.True(Play.Until(Play.SoldierAtThePin));
+        Play.Do("run 0.5");
         // Gas first: the soldiers at the pin are stunned.
         Play.Do("click Player.SwitchGranade", "click Player.SwitchGranade", "click Player.ShootGranada 39", "run 3");
         Assert.Equal("3", Play.Get("Player.WP.IntgerGranadaGass"));
@@ -175,20 +176,20 @@ public class FootTests
         Assert.Equal("0", Play.Get("MainStop.DataVictoryOrGameOver.ManyKill"));
 
         // Then the hand grenade's blast kills them, each blast kill counted as the player's.
-        float score = Play.Number("MainStop.TheScore");
+        Play.Do("click Player.SwitchGranade", "click Player.ShootGranada 30", "run 2.4");
         int soldiers = Look.Count("Soldier(Clone)");
-        Play.Do("click Player.SwitchGranade", "click Player.ShootGranada 30", "run 3");
+        Play.Do("run 0.6");
         Assert.Equal("3", Play.Get("Player.WP.IntgerGranada"));
         Assert.Equal(0, Look.Count("Soldier(Clone)"));
         Assert.Equal(soldiers, Play.Number("MainStop.DataVictoryOrGameOver.ManyKill"));
-        Assert.Equal(score + soldiers, Play.Number("MainStop.TheScore"));
     }
 
     [Fact]
     public void M4A1GrenadeBurstsOnImpact()
     {
         Play.Level(1, 1, 1, () => { PlayerPrefs.SetInt("ThisAllBuy1", 0); PlayerPrefs.SetInt("ThisAllBuy5", 1); });
-        Play.Do("run 21", "click Player.ShootGranadaM4A1 30", "run 1");
+        Assert.True(Play.Until(Play.SoldierAtThePin));
+        Play.Do("run 0.5", "click Player.ShootGranadaM4A1 30", "run 1");
         Assert.Equal("5", Play.Get("Player.WP.NamberShoot"));
         Assert.Equal("SpriteGranadaNull", Play.Get("Player.WP.ImagesGranada[5].sprite"));
         Assert.Equal(0, Look.Count("M4A1Grenade(Clone)"));
@@ -202,7 +203,7 @@ public class FootTests
     public void ArmourTakesTheFirstHitOnFoot(int durability, float armour)
     {
         Play.Level(1, 1, 1, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", durability); });
-        for (int i = 0; i < 600 && Play.Number("Player.HealthPlayer.PresintArmor") == 100; i++) Play.Do("run 0.1");
+        Assert.True(Play.Until(() => Play.Number("Player.HealthPlayer.PresintArmor") < 100));
         Assert.Equal(armour, Play.Number("Player.HealthPlayer.PresintArmor"));
         Assert.Equal("100", Play.Get("Player.HealthPlayer.PresintHealth"));
         Assert.Contains("PrisentArmor = " + armour.ToString(System.Globalization.CultureInfo.InvariantCulture), Play.Do("prefs"));

@@ -38,6 +38,22 @@ static class Play
         return output.ToString();
     }
 
+    // Runs frame by frame until the condition holds, for at most maxSeconds.
+    public static bool Until(Func<bool> condition, float maxSeconds = 120)
+    {
+        for (int frame = 0; frame < maxSeconds * 30; frame++)
+        {
+            if (condition()) return true;
+            Do("run 0.034");
+        }
+        return condition();
+    }
+
+    public static bool SoldierAtThePin()
+    {
+        return Look.Count("Soldier(Clone)") > 0 && Look.Vec("Enemy_City.transform.position").z < 25;
+    }
+
     public static string Get(string path) { return Do("get " + path).Trim(); }
 
     public static float Number(string path) { return float.Parse(Get(path), System.Globalization.CultureInfo.InvariantCulture); }
@@ -73,12 +89,13 @@ static class Look
         return n;
     }
 
-    // The player's thumb on Mouse X until the rig whose yaw is at yawPath faces the target.
-    public static void Turn(string yawPath, float degreesPerSecond, Func<Vector3> target, float seconds)
+    // The player's thumb on Mouse X until the rig whose yaw is at yawPath faces the target from
+    // the point at fromPath.
+    public static void Turn(string yawPath, string fromPath, float degreesPerSecond, Func<Vector3> target, float seconds)
     {
         for (float t = 0; t < seconds; t += 0.2f)
         {
-            Vector3 to = target();
+            Vector3 to = target() - Vec(fromPath);
             float want = Mathf.Rad2Deg * (float)Math.Atan2(to.x, to.z);
             float error = (want - Vec(yawPath).y + 540) % 360 - 180;
             Play.Do("axis Mouse X " + Mathf.Clamp(error / (degreesPerSecond * 0.2f), -3, 3).ToString(System.Globalization.CultureInfo.InvariantCulture), "run 0.2");

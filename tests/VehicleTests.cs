@@ -1,0 +1,135 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The M113 carrier (saved level 2, build index 2) and the tank (saved level 3, build index 3).
+public class VehicleTests
+{
+    const string M113Yaw = "Modaraha_Player.RotateM113.HeadRotate.eulerAngles";
+    const string TankYaw = "TankScript.ThisClaasForRotate.BLerpCannonTank.eulerAngles";
+
+    static Func<Vector3> First(string name)
+    {
+        return () => Look.Vec(name + ".transform.position");
+    }
+
+    // A car still driving with its passengers aboard is tagged Car.
+    static bool CarDriving()
+    {
+        return GameObject.FindGameObjectWithTag("Car") != null;
+    }
+
+    static Vector3 DrivingCar()
+    {
+        GameObject car = GameObject.FindGameObjectWithTag("Car");
+        return car == null ? Vector3.forward : car.transform.position;
+    }
+
+    public static void WaitForACar()
+    {
+        Assert.True(Play.Until(CarDriving));
+        Play.Do("run 1");
+    }
+
+    // Turns the M113's gun onto the first car and holds the trigger until the car is wrecked.
+    public static void MachineGunTheCar()
+    {
+        Look.Turn(M113Yaw, "Modaraha_Player.FireGunM113.PosFireGun.position", 20, DrivingCar, 1.5f);
+        Play.Do("press FireButtonM113");
+        for (int i = 0; i < 100 && CarDriving(); i++)
+            Look.Turn(M113Yaw, "Modaraha_Player.FireGunM113.PosFireGun.position", 20, DrivingCar, 0.2f);
+        Play.Do("release FireButtonM113");
+    }
+
+    // Turns the tank's cannon onto a target until the aim readout names it, and fires.
+    public static void Cannon(Func<Vector3> target, string readout)
+    {
+        Look.Turn(TankYaw, "TankScript.ThisClaasForRotate.ThisCameraTank.transform.position", 8, target, 3);
+        for (int i = 0; i < 40 && !Play.Get("TankScript.ThisClaasForFireCannon.UI_TextInform.text").Contains(readout); i++)
+            Look.Turn(TankYaw, "TankScript.ThisClaasForRotate.ThisCameraTank.transform.position", 8, target, 0.4f);
+        Play.Do("click TankScript.FireCannon", "run 0.3");
+    }
+
+    [Fact]
+    public void M113AimsAndMachineGunsACar()
+    {
+        Play.Level(2, 2);
+        Play.Do("axis Mouse X 1", "run 1", "axis Mouse X 0");
+        Assert.InRange(Look.Vec(M113Yaw).y, 18, 21);
+        Assert.InRange(Look.Vec("Modaraha_Player.FireGunM113.PosFireGun.eulerAngles").y, 18, 21);
+
+        WaitForACar();
+        MachineGunTheCar();
+        Assert.Equal("1", Play.Get("MainStop.ScoreCar"));
+        Assert.True(Play.Number("Modaraha_Player.FireGunM113.Ammo") <= 492);
+        Assert.Contains("TextAmmo: Ammo : " + Play.Get("Modaraha_Player.FireGunM113.Ammo"), Play.Do("show"));
+        Assert.Contains("TextManyCarForTank: Terrorist Cars :  1 /", Play.Do("show"));
+    }
+
+    [Theory]
+    [InlineData(0, 85)]
+    [InlineData(1, 92.5)]
+    [InlineData(2, 96.25)]
+    public void ArmourTakesTheFirstHitInTheM113(int durability, float armour)
+    {
+        Play.Level(2, 2, 1, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", durability); });
+        Assert.True(Play.Until(() => Play.Number("HealthPlayer_M133.PrisentArmor") < 100));
+        Assert.Equal(armour, Play.Number("HealthPlayer_M133.PrisentArmor"));
+        Assert.Equal("100", Play.Get("HealthPlayer_M133.Health"));
+    }
+
+    [Fact]
+    public void TankCannonWrecksACarAndReloads()
+    {
+        Play.Level(3, 3);
+        WaitForACar();
+        Cannon(DrivingCar, "Terrorist car");
+        Assert.Equal("1", Play.Get("MainStop.ScoreCar"));
+        Assert.Equal("False", Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable"));
+        // The wreck burns, and its four passengers, still aboard, count as the player's kills.
+        Assert.True(Play.Number("MainStop.DataVictoryOrGameOver.ManyKill") >= 4);
+        Assert.Equal(0, Look.Count("Passenger(Clone)"));
+        Assert.True(Scenes.Find("ShowFire").activeInHierarchy);
+        Assert.Contains("TextManyCarForTank: Terrorist Cars :  1 /", Play.Do("show"));
+        float bar = Play.Number("TankScript.ThisClaasForFireCannon.BarFireCannon.fillAmount");
+        Assert.InRange(bar, 0.9f, 1);
+        Play.Do("run 3");
+        Assert.InRange(Play.Number("TankScript.ThisClaasForFireCannon.BarFireCannon.fillAmount"), 0.45f, 0.6f);
+        Assert.Equal("False", Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable"));
+        Play.Do("run 4");
+        Assert.Equal("True", Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable"));
+    }
+
+    [Theory]
+    [InlineData(12)]
+    [InlineData(13)]
+    public void CannonShotAtAFriendlyLayerLoses(int layer)
+    {
+        Play.Level(3, 3);
+        WaitForACar();
+        Cannon(DrivingCar, "Terrorist car");
+        Scenes.Find("Friendly").layer = layer;
+        Cannon(() => Scenes.Find("Friendly").transform.position, "Otherwise You Lose");
+        Play.Do("run 4");
+        string shown = Play.Do("show");
+        Assert.Contains("CauseOfLoss: You Shot On A Forbidden Area ..", shown);
+        Assert.Contains("timeScale 0", shown);
+    }
+
+    [Fact]
+    public void TankBlastKillsSoldiers()
+    {
+        Play.Level(3, 3);
+        Play.Do("run 3");
+        for (int i = 0; i < 200 && !(Look.Count("Soldier(Clone)") > 0 && Look.Vec("Enemy_City.transform.position").z < 24); i++)
+        {
+            if (CarDriving() && Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable") == "True")
+                Cannon(DrivingCar, "Terrorist car");
+            Play.Do("run 1");
+        }
+        float kills = Play.Number("MainStop.DataVictoryOrGameOver.ManyKill");
+        Cannon(First("Enemy_City"), "• Distance : ");
+        Play.Do("run 0.5");
+        Assert.True(Play.Number("MainStop.DataVictoryOrGameOver.ManyKill") > kills);
+    }
+}
