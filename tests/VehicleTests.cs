@@ -64,6 +64,11 @@ public class VehicleTests
         Assert.True(Play.Number("Modaraha_Player.FireGunM113.Ammo") <= 492);
         Assert.Contains("TextAmmo: Ammo : " + Play.Get("Modaraha_Player.FireGunM113.Ammo"), Play.Do("show"));
         Assert.Contains("TextManyCarForTank: Terrorist Cars :  1 /", Play.Do("show"));
+
+        // With no armour, the soldiers' hits take its health.
+        Assert.True(Play.Until(() => Play.Number("HealthPlayer_M133.Health") < 100));
+        Assert.Equal("0", Play.Get("HealthPlayer_M133.PrisentArmor"));
+        Assert.Contains("TextHealth: " + Play.Get("HealthPlayer_M133.Health") + "%", Play.Do("show"));
     }
 
     [Theory]
