@@ -92,6 +92,11 @@ public class Enemy : MonoBehaviour
     /// </summary>
     void FindTagPlayer()
     {
+        // With the ally gone, the player is the target, as in Enemy_City.
+        if (GameObject.FindGameObjectWithTag("Ferind_Player") == null)
+        {
+            EnemyMovement.NamberName = 0;
+        }
         if (EnemyMovement.NamberName == 0 || EnemyMovement.NamberName == 1 || EnemyMovement.NamberName == 2)
         {
             if (EnemyMovement.Target == null)

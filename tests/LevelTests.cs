@@ -119,6 +119,11 @@ public class LevelTests
         Assert.True(Play.Until(() => Play.Number("Enemy_City.ThisIsVhealthEnemy.Health") < 100));
         Assert.Equal("0", Play.Get("MainStop.DataVictoryOrGameOver.ManyKill"));
         Assert.True(Play.Until(() => Look.Count("Baiyommy") == 0));
+        // The passengers who had picked him turn on the player.
+        Play.Do("run 1");
+        var passengers = System.Linq.Enumerable.Where(Scenes.All<Enemy>(), e => e.gameObject.activeInHierarchy);
+        Assert.NotEmpty(passengers);
+        Assert.All(passengers, e => Assert.True(e.EnemyMovement.Target != null));
     }
 
     [Fact]
