@@ -79,6 +79,11 @@ public static class Shell
         Component c = First(target.Substring(0, dot));
         if (c == null) return;
         MethodInfo m = c.GetType().GetMethod(target.Substring(dot + 1));
+        if (m == null)
+        {
+            Console.WriteLine("no public method " + target);
+            return;
+        }
         ParameterInfo[] p = m.GetParameters();
         object[] args = p.Length == 0 ? null : new object[] { Convert.ChangeType(argument, p[0].ParameterType, CultureInfo.InvariantCulture) };
         try

@@ -51,22 +51,12 @@ namespace UnityEngine
                 g.destroyed = true;
                 foreach (Component c in g.components) c.destroyed = true;
             }
-            Objects.Clear();
-            Scripts.Clear();
-            Bodies.Clear();
-            Colliders.Clear();
-            Agents.Clear();
-            invokes.Clear();
-            coroutines.Clear();
-            destroyAt.Clear();
-            Physics.ClearContacts();
-            pendingScene = -1;
+            Clear();
             BuildIndex = buildIndex;
             builders[buildIndex]();
         }
 
-        // A fresh player: time, saved game, input and device state as on a first start.
-        public static void Reset(int seed)
+        static void Clear()
         {
             Objects.Clear();
             Scripts.Clear();
@@ -78,6 +68,12 @@ namespace UnityEngine
             destroyAt.Clear();
             Physics.ClearContacts();
             pendingScene = -1;
+        }
+
+        // A fresh player: time, saved game, input and device state as on a first start.
+        public static void Reset(int seed)
+        {
+            Clear();
             Time.time = 0;
             Time.deltaTime = 0;
             Time.timeScale = 1;
