@@ -25,14 +25,14 @@ public class VehicleTests
         return car == null ? Vector3.forward : car.transform.position;
     }
 
-    public static void WaitForACar()
+    internal static void WaitForACar()
     {
         Assert.True(Play.Until(CarDriving));
         Play.Do("run 1");
     }
 
     // Turns the M113's gun onto the first car and holds the trigger until the car is wrecked.
-    public static void MachineGunTheCar()
+    internal static void MachineGunTheCar()
     {
         Look.Turn(M113Yaw, "Modaraha_Player.FireGunM113.PosFireGun.position", 20, DrivingCar, 1.5f);
         Play.Do("press FireButtonM113");
@@ -42,7 +42,7 @@ public class VehicleTests
     }
 
     // Turns the tank's cannon onto a target until the aim readout names it, and fires.
-    public static void Cannon(Func<Vector3> target, string readout)
+    static void Cannon(Func<Vector3> target, string readout)
     {
         Look.Turn(TankYaw, "TankScript.ThisClaasForRotate.ThisCameraTank.transform.position", 8, target, 3);
         for (int i = 0; i < 40 && !Play.Get("TankScript.ThisClaasForFireCannon.UI_TextInform.text").Contains(readout); i++)
