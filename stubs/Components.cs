@@ -32,11 +32,6 @@ namespace UnityEngine
 
         public void SetTrigger(string name) { triggers.Add(name); }
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name)
-        {
-            bool value;
-            return bools.TryGetValue(name, out value) && value;
-        }
     }
 
     public class Animation : Behaviour { }
