@@ -182,7 +182,9 @@ public static class Scenes
         menu.Text_youRente.text = "You rented this weapon";
         menu.ObjMessageCanvas = Inactive(Make("ObjMessageCanvas", holder.transform));
         menu.TextMassage = TextOn(menu.ObjMessageCanvas, "TextMassage");
+        menu.SellectWeapon = true;
         Fill(menu, holder.transform);
+        for (int i = 8; i <= 11; i++) menu.AllOBJLevels[i].SetActive(false);
 
         ShareAndRate share = Make("Share", null).AddComponent<ShareAndRate>();
         Fill(share, share.transform);
@@ -200,6 +202,8 @@ public static class Scenes
         Make("POS_Car", null, 0, 0, 30, "POS_Car");
         Transform carSpawn = Point("POSShowCar", null, 0, 0, 100, 0, 180);
         Box(Make("Wall", null, 8, 0, 12, "Block1"), 1, 1, 2, 4);
+        // Across the right of the road, higher than a car's Forwod ray: cars in that lane halt on it.
+        Box(Make("Roadblock", null, 7, 0, 80), 2, 11, 4, 1);
         GameObject friendly = Make("Friendly", null, -15, 0, 15);
         friendly.layer = 12;
         Box(friendly, 1, 2, 2, 2);
@@ -346,11 +350,11 @@ public static class Scenes
         arrow.ScriptMainStop = stop;
         arrow.NameEnemys = "Enemy_City";
         arrow.RangeForSellectTarget = 60;
-        ButtonWapean fire = Make("FireButton", null).AddComponent<ButtonWapean>();
+        ButtonWapean fire = Make("FireButton", Make("AllObj_SellectPlayer[2]", stopHolder.transform).transform).AddComponent<ButtonWapean>();
         fire.LanchScriptPlayer = true;
         fire.PlayerScript = player;
         player.WP.ButtonFireGun = fire;
-        ButtonWapean fireM113 = Make("FireButtonM113", null).AddComponent<ButtonWapean>();
+        ButtonWapean fireM113 = Make("FireButtonM113", Make("AllObj_SellectPlayer[6]", stopHolder.transform).transform).AddComponent<ButtonWapean>();
         fireM113.LanchScriptPlayerM113 = true;
         fireM113.Player_M113 = carrier;
 
@@ -381,6 +385,8 @@ public static class Scenes
         stop.AllObj_SellectPlayer = new GameObject[15];
         stop.AllObj_SellectPlayer[0] = m113;
         stop.AllObj_SellectPlayer[1] = footRig;
+        stop.AllObj_SellectPlayer[2] = fire.transform.parent.gameObject;
+        stop.AllObj_SellectPlayer[6] = fireM113.transform.parent.gameObject;
         stop.AllObj_SellectPlayer[12] = tank;
         stop.ScrollSound = Make("ScrollSound", stopHolder.transform).AddComponent<Slider>();
         stop.ScrollSound.value = 100;
@@ -408,6 +414,7 @@ public static class Scenes
         stop.DataVictoryOrGameOver.UINextLevel = TextOn(stop.DataVictoryOrGameOver.MainLevelAmount, "UINextLevel");
 
         Fill(stop, stopHolder.transform);
+        foreach (GameObject icon in stop.AllImageKilledEnemy) icon.SetActive(false);
         Fill(player, head.transform);
         Fill(carrier, m113.transform);
         Fill(carrierHealth, m113.transform);
@@ -488,7 +495,7 @@ public static class Scenes
         car.ShowFire = Inactive(Make("ShowFire", g.transform));
         car.PosPassengers = Many(4, i => Point("PosPassengers[" + i + "]", g.transform, i % 2 == 0 ? -2 : 2, 0, i < 2 ? 1 : -1));
         car.Wheels = Many(4, i => Point("Wheel" + i, g.transform, i % 2 == 0 ? -0.9f : 0.9f, 0.4f, i < 2 ? 1.4f : -1.4f));
-        car.AllWheelsC = Many(4, i => car.Wheels[i].gameObject.AddComponent<WheelCollider>());
+        car.AllWheelsC = Many(4, i => Make("WheelCollider" + i, g.transform, i % 2 == 0 ? -0.9f : 0.9f, 0.4f, i < 2 ? 1.4f : -1.4f).AddComponent<WheelCollider>());
         car.AllColorCar = Many(3, i => new Material("CarColor" + i));
         g.AddComponent<EasySuspension>();
         RearWheelDrive drive = g.AddComponent<RearWheelDrive>();

@@ -37,11 +37,16 @@ public static class Shell
                 if (button == null) { Console.WriteLine("no object named " + rest); break; }
                 button.GetComponent<Selectable>().SetHeld(words[0] == "press");
                 break;
+            case "slide":
+                GameObject slider = Scenes.Find(rest.Substring(0, rest.LastIndexOf(' ')));
+                if (slider == null) { Console.WriteLine("no object named " + rest); break; }
+                slider.GetComponent<Slider>().value = Number(words[words.Length - 1]);
+                break;
             case "axis":
                 Input.SetAxis(rest.Substring(0, rest.LastIndexOf(' ')), Number(words[words.Length - 1]));
                 break;
             case "show":
-                Console.WriteLine("scene " + Engine.BuildIndex + " timeScale " + Time.timeScale);
+                Console.WriteLine("scene " + Engine.BuildIndex + " timeScale " + Time.timeScale + " quality " + QualitySettings.currentLevel);
                 foreach (Text text in Scenes.All<Text>())
                     if (text.isActiveAndEnabled && text.text.Length > 0) Console.WriteLine(text.name + ": " + text.text);
                 break;

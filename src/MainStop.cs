@@ -54,7 +54,6 @@ public class MainStop : MonoBehaviour
     public GameObject TheEnemy;
     public int NamberEnemy;
     public float TimeInstantiate;
-    public float TimeInstantiateCar;
     public int SellectTheTotalNamber;
     public List<int> TheTotalNumber;
     public int ManyCar;
@@ -99,12 +98,12 @@ public class MainStop : MonoBehaviour
         AdmobAd.Instance().LoadInterstitialAd(true);
      
         SelectGerphic(PlayerPrefs.GetInt("GiraphicThisGame"));
+        GetingSaveThisData();
         if (YouLevelNow == 0)
         {
             YouLevelNow = 1;
             NextLevel = YouLevelNow + 1;
         }
-        GetingSaveThisData();
         SellectPlayer();
         Invoke("ShowMassageTarget", 1.3f);
     }
@@ -877,6 +876,8 @@ public class MainStop : MonoBehaviour
                 AllObj_SellectPlayer[13].SetActive(true);
                 AllObj_SellectPlayer[14].SetActive(true);
                 ThisTankScript.enabled = true;
+                Player = false;
+                Player_M113 = false;
                 AllowSellect = false;
             }
         }
@@ -944,6 +945,8 @@ public class MainStop : MonoBehaviour
                 AllObj_SellectPlayer[13].SetActive(true);
                 AllObj_SellectPlayer[14].SetActive(true);
                 ThisTankScript.enabled = true;
+                Player = false;
+                Player_M113 = false;
                 AllowSellect = false;
             }
         }
@@ -1030,8 +1033,8 @@ public class MainStop : MonoBehaviour
         // (20, or 5 from level 9) and later ones 35.
         if (Car_Instantiate && TheScore <= AllScore && ManyCar >= 1)
         {
-            TimeInstantiateCar += 1 * Time.deltaTime;
-            if (TimeInstantiateCar >= NowInstantiate)
+            TimeInstantiate += 1 * Time.deltaTime;
+            if (TimeInstantiate >= NowInstantiate)
             {
                 if (TheScore <= AllScore)
                 {
@@ -1041,7 +1044,7 @@ public class MainStop : MonoBehaviour
                     // cleared there so exactly one car is made per interval.
                     Tyep_Instantiate[0] = true;
                 }
-                TimeInstantiateCar = 0;           
+                TimeInstantiate = 0;           
             }
          if (Tyep_Instantiate[0])
             {

@@ -2,6 +2,7 @@
 // plays or renders: each one keeps its state so that a run can read it.
 using System;
 using System.Collections.Generic;
+using System.Net.NetworkInformation;
 
 namespace UnityEngine
 {
@@ -139,7 +140,18 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        // The device's network is this machine's, unless a test sets its own.
+        internal static NetworkReachability? reachability;
+
+        public static NetworkReachability internetReachability
+        {
+            get
+            {
+                if (reachability.HasValue) return reachability.Value;
+                return NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+            }
+            set { reachability = value; }
+        }
 
         public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
     }

@@ -80,7 +80,7 @@ namespace UnityEngine
             Time.frameCount = 0;
             PlayerPrefs.DeleteAll();
             Input.axes.Clear();
-            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Application.reachability = null;
             AudioListener.volume = 1;
             RenderSettings.skybox = null;
             AdmobAd.instance = null;
@@ -100,6 +100,8 @@ namespace UnityEngine
         // One frame of FrameTime seconds, times Time.timeScale.
         public static void Step()
         {
+            // A load asked for between frames (a click) comes before the old scene runs again.
+            if (pendingScene >= 0) LoadScene(pendingScene);
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.frameCount++;

@@ -180,7 +180,7 @@ namespace UnityEngine
         public void GetWorldPose(out Vector3 pos, out Quaternion quat)
         {
             pos = transform.position;
-            quat = transform.rotation;
+            quat = transform.rotation * Quaternion.Euler(0, steerAngle, 0);
         }
     }
 

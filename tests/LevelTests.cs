@@ -21,16 +21,20 @@ public class LevelTests
     }
 
     [Fact]
-    public void SpawningSoldiersInPairsAndCarsOnTheirTimers()
+    public void SpawningSoldiersInPairsAndCarsOnTheSharedTimer()
     {
         Play.Level(1, 1);
         Assert.True(Play.Until(() => Look.Count("Soldier(Clone)") > 0));
         Assert.Equal(2, Look.Count("Soldier(Clone)"));
         Assert.Equal("2", Play.Get("MainStop.ManyEnemy"));
         Assert.Equal(0, Look.Count("Car(Clone)"));
-        Assert.True(Play.Until(() => Look.Count("Car(Clone)") > 0));
+        // Cars and soldiers share one timer, which both add to: the first car comes soon after.
+        Assert.True(Play.Until(() => Look.Count("Car(Clone)") > 0, 15));
         Assert.Equal("1", Play.Get("MainStop.ManyCar"));
         Assert.True(Play.Until(() => Play.Get("MainStop.ManyEnemy") == "4"));
+        // Level 1's second car comes before a third pair.
+        Assert.True(Play.Until(() => Play.Get("MainStop.ManyCar") == "0", 30));
+        Assert.Equal("4", Play.Get("MainStop.ManyEnemy"));
     }
 
     [Fact]
@@ -48,7 +52,7 @@ public class LevelTests
     [Fact]
     public void CarDrivesToTheStopPointAndReleasesFourPassengersWhoCloseIn()
     {
-        Play.Level(4, 4);
+        Play.Level(1, 1, 2);
         Assert.True(Play.Until(() => Look.Count("Car(Clone)") > 0));
         float start = Look.Vec("Car.transform.position").z;
         Play.Do("run 1");
@@ -66,36 +70,35 @@ public class LevelTests
         float distance = Vector3.Distance(Look.Vec("Enemy.transform.position"), Vector3.zero);
         Play.Do("run 5");
         Assert.True(Vector3.Distance(Look.Vec("Enemy.transform.position"), Vector3.zero) < distance - 2);
+        // They walk on the ground.
+        Assert.All(Scenes.All<Enemy>(), e => Assert.Equal(0, e.transform.position.y, 3));
         Assert.True(Play.Until(() => System.Linq.Enumerable.Any(Scenes.All<Enemy>(), e => e.DataFireGun.BulletEnemy < 30)));
     }
 
     [Fact]
     public void CarHaltsOnAnObstacleWithoutLosingTheLevel()
     {
-        Play.Level(2, 2);
-        GameObject block = new GameObject("Roadblock");
-        block.transform.position = new Vector3(0, 0, 75);
-        BoxCollider box = block.AddComponent<BoxCollider>();
-        box.center = new Vector3(0, 2, 0);
-        box.size = new Vector3(40, 4, 1);
-        Assert.True(Play.Until(() => Look.Count("Passenger(Clone)") == 4));
-        Assert.True(Look.Vec("Car.transform.position").z > 76);
+        // With seed 4 the first car's lane crosses the roadblock.
+        Play.Level(3, 3, 4);
+        string log = "";
+        Assert.True(Play.Until(() => (log += Play.Do("run 0.034")).Contains("This Is : Car")));
+        Play.Do("run 0.1");
+        Assert.Equal(4, Look.Count("Passenger(Clone)"));
+        Assert.True(Look.Vec("Car.transform.position").z > Scenes.Find("Roadblock").transform.position.z);
         Play.Do("run 5");
         Assert.False(Over());
     }
 
     [Theory]
     [InlineData(1, 1, false)]
-    [InlineData(2, 2, true)]
+    [InlineData(3, 3, true)]
     public void EscapedPassengersLoseOnlyInAVehicle(int buildIndex, int level, bool loses)
     {
         Play.Level(buildIndex, level);
         if (loses)
         {
-            // The first car is stopped in time, so the cause shows beside an own kill.
-            VehicleTests.WaitForACar();
-            VehicleTests.MachineGunTheCar();
-            Assert.Equal("1", Play.Get("MainStop.ScoreCar"));
+            // The tank kills a soldier first, so the cause shows beside an own kill.
+            VehicleTests.BlastASoldierAtThePin();
         }
         Assert.True(Play.Until(() => Look.Count("Passenger(Clone)") > 0));
         Play.Do("run 0.2");
@@ -110,7 +113,7 @@ public class LevelTests
     [Fact]
     public void TheAllyEngagesTheNearestSoldierSpeaksAndDies()
     {
-        Play.Level(4, 4, 2);
+        Play.Level(1, 1, 2);
         Assert.True(Play.Until(() => Play.Get("Ferinds_Player.UITextWord.text") == "• Baiyommy : A car is coming!"));
         Assert.Equal("True", Play.Get("Ferinds_Player.AudioForSpeaks.isPlaying"));
         Play.Do("run 7.1");
@@ -119,7 +122,8 @@ public class LevelTests
         Assert.True(Play.Until(() => Play.Number("Enemy_City.ThisIsVhealthEnemy.Health") < 100));
         Assert.Equal("0", Play.Get("MainStop.DataVictoryOrGameOver.ManyKill"));
         Assert.True(Play.Until(() => Look.Count("Baiyommy") == 0));
-        // The passengers who had picked him turn on the player.
+        // The passengers who would have picked him turn on the player.
+        Assert.True(Play.Until(() => Look.Count("Passenger(Clone)") > 0));
         Play.Do("run 1");
         var passengers = System.Linq.Enumerable.Where(Scenes.All<Enemy>(), e => e.gameObject.activeInHierarchy);
         Assert.NotEmpty(passengers);
@@ -129,7 +133,7 @@ public class LevelTests
     [Fact]
     public void ArrowPointsAtTheNearestTargetAndBlinks()
     {
-        Play.Level(1, 1);
+        Play.Level(1, 1, 2);
         Assert.True(Play.Until(() => Play.Get("ArrawMap.TargetGizmos") == "Soldier(Clone)"));
         bool shown = false, hidden = false;
         for (int i = 0; i < 30; i++)
@@ -148,7 +152,12 @@ public class LevelTests
     public void VictoryCountsUpTheRewardAndSavesItForTheMenu()
     {
         Play.Start(0, 1);
-        Play.Do("run 1", "click HomeMainMenu.PlayLevel 1", "run 31", "click MainStop.HideMassageTarget");
+        Play.Do("run 1", "click HomeMainMenu.PlayLevel 1", "run 31");
+        // A first game plays level 1.
+        string briefing = Play.Do("show");
+        Assert.Contains("UILevelNamber: • LeveL : 1", briefing);
+        Assert.Contains("50.EGP </color> For Each Terrorist", briefing);
+        Play.Do("click MainStop.HideMassageTarget");
         KillASoldier();
         Play.Do("press FireButton");
         Assert.True(Play.Until(Over, 60));
@@ -161,6 +170,8 @@ public class LevelTests
         Assert.Contains("UI_Reward: Your Reward : " + kills * price + " .EGP", shown);
         Assert.Contains("UI_Kill: Numbers Of Enemies You Killed : " + kills + " / 4", shown);
         Assert.Contains("ThisYouReward = " + kills * price, Play.Do("prefs"));
+        Assert.Equal("True", Play.Get("MainStop.AllImageKilledEnemy[" + (kills - 1) + "].activeSelf"));
+        Assert.Equal("False", Play.Get("MainStop.AllImageKilledEnemy[" + (kills + 1) + "].activeSelf"));
 
         Play.Do("run 5", "click MainStop.ButtonNextLevel true", "run 1");
         Assert.Contains("UI_My_Have_Moeny: " + kills * price + " . EGP", Play.Do("show"));
@@ -177,11 +188,12 @@ public class LevelTests
             Play.Do("press FireButton", "run 2", "release FireButton");
         }
         Play.Do("run 40");
-        // Three saved and four kills pass the target of four: one level up, and 7 wraps to 3.
+        // Three saved and the own kills pass the target of four: one level up, and the bar wraps.
+        float bar = (3 + Play.Number("MainStop.DataVictoryOrGameOver.ManyKill")) % 4;
         string prefs = Play.Do("prefs");
         Assert.Contains("YouLevelNow = 2", prefs);
-        Assert.Contains("PrsintLeveLBar = 3", prefs);
-        Assert.Contains("PrsintFillBar = 0.75", prefs);
+        Assert.Contains("PrsintLeveLBar = " + bar, prefs);
+        Assert.Contains("PrsintFillBar = " + (bar / 4).ToString(System.Globalization.CultureInfo.InvariantCulture), prefs);
     }
 
     [Fact]
@@ -194,6 +206,12 @@ public class LevelTests
         Assert.Contains("CauseOfLoss: You Lose Because You didn't Kill Any Terrorist Yourself , Even Once!", shown);
         Assert.Contains("timeScale 0", shown);
         Assert.DoesNotContain("ThisYouReward", Play.Do("prefs"));
+
+        // The menu comes back running, and plays the next level.
+        Play.Do("click MainStop.ButtonNextLevel true", "run 1");
+        Assert.StartsWith("scene 0 timeScale 1", Play.Do("show"));
+        Play.Do("click HomeMainMenu.PlayLevel 2", "run 28.2");
+        Assert.StartsWith("scene 2 timeScale 1", Play.Do("show"));
     }
 
     [Fact]
@@ -210,6 +228,10 @@ public class LevelTests
         Assert.Contains("CauseOfLoss: You Was Killed By Terrorists Bullets", shown);
         Assert.Contains("timeScale 0", shown);
         Assert.Equal("True", Play.Get("MainStop.DataVictoryOrGameOver.Main_GameOver.activeSelf"));
+
+        // Playing again starts the level running.
+        Play.Do("click MainStop.ButtonNextLevel false", "run 0.5");
+        Assert.StartsWith("scene 1 timeScale 1", Play.Do("show"));
     }
 
     [Fact]
@@ -223,10 +245,7 @@ public class LevelTests
 
         Play.Do("click MainStop.OpeanSettings true");
         Assert.Equal("True", Play.Get("MainStop.Mains[1].activeSelf"));
-        // The player's finger on the two sliders.
-        Scenes.Find("ScrollSound").GetComponent<UnityEngine.UI.Slider>().value = 40;
-        Scenes.Find("ScrollHeadRotate").GetComponent<UnityEngine.UI.Slider>().value = 50;
-        Play.Do("click MainStop.OpeanSettings false");
+        Play.Do("slide ScrollSound 40", "slide ScrollHeadRotate 50", "click MainStop.OpeanSettings false");
         Assert.Equal("50", Play.Get("Player.Control_Player.SppedRotate"));
         Play.Do("click MainStop.StopThisGame false");
         Assert.Equal(0.4f, AudioListener.volume, 3);
@@ -257,6 +276,8 @@ public class LevelTests
             Assert.Equal(6400, wheel.suspensionSpring.damper, 0);
             Assert.Equal(wheel.transform.localPosition.z > 0 ? 30 : 0, wheel.steerAngle);
             Assert.Equal(wheel.transform.localPosition.z < 0 ? 300 : 0, wheel.motorTorque);
+            // The wheel's shape turns with its steering.
+            Assert.Equal((wheel.transform.eulerAngles.y + wheel.steerAngle) % 360, wheel.transform.GetChild(0).eulerAngles.y, 1);
         }
     }
 }

@@ -25,11 +25,13 @@ public class MenuTests
         Assert.Contains("UI_My_Have_Moeny: 270 . EGP", Play.Do("show"));
         Assert.Equal("50", Play.Get("HomeMainMenu.PrisentArmor"));
         Assert.Equal("1", Play.Get("HomeMainMenu.NamberDurability"));
-        // Level 3 takes map layout 2.
+        // Level 3 takes map layout 2, and of the layouts' extras only its own.
         Assert.Equal("True", Play.Get("HomeMainMenu.AllOBJLevels[4].activeSelf"));
-        Assert.Equal("True", Play.Get("HomeMainMenu.AllOBJLevels[10].activeSelf"));
+        Assert.Equal("False False True False", Play.Get("HomeMainMenu.AllOBJLevels[8].activeSelf") + " " + Play.Get("HomeMainMenu.AllOBJLevels[9].activeSelf")
+            + " " + Play.Get("HomeMainMenu.AllOBJLevels[10].activeSelf") + " " + Play.Get("HomeMainMenu.AllOBJLevels[11].activeSelf"));
         Assert.Contains("AllTextLevel[0]: LeveL : 3", Play.Do("show"));
-        Assert.Equal("False", Play.Get("HomeMainMenu.ObjWiFi.activeSelf"));
+        // The ad button follows this machine's network.
+        Assert.Equal(System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable().ToString(), Play.Get("HomeMainMenu.ButtonGetMoreMoany[3].interactable"));
 
         Play.Do("click HomeMainMenu.MainStart true", "run 3");
         Assert.Equal(0.5f, Play.Number("HomeMainMenu.ClassLevelAmount.FillLevelAmount.fillAmount"), 3);
@@ -82,7 +84,9 @@ public class MenuTests
     public void RentingWithTooLittleMoneyOrTheOwnedAkBuysNothing()
     {
         Menu(() => PlayerPrefs.SetFloat("SaveMyMoany", 139));
-        Play.Do("click HomeMainMenu.SellectTyapStore 0", "click HomeMainMenu.SelectLeftOrRight false", "click HomeMainMenu.BuydThis", "run 0.1");
+        // The store opens on the AK, which is owned.
+        Play.Do("click HomeMainMenu.SellectTyapStore 0", "click HomeMainMenu.BuydThis", "run 0.1");
+        Assert.Contains("NameWeapon: AK", Play.Do("show"));
         Assert.Contains("Price: Buying succeeded.", Play.Do("show"));
         Assert.DoesNotContain("TextMassage", Play.Do("show"));
 
@@ -137,7 +141,8 @@ public class MenuTests
     [Fact]
     public void MoneyFromAds()
     {
-        Menu();
+        // Ads are watched online.
+        Menu(() => Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork);
         Play.Do("click HomeMainMenu.OpenMainGetMoreMoney true");
         Assert.Contains("interstitial ad shown", Play.Do("click HomeMainMenu.MainMyAd true"));
         Play.Do("run 1");
@@ -159,7 +164,7 @@ public class MenuTests
     {
         Menu();
         Play.Do("click HomeMainMenu.ButtonNamberGiraphic 0");
-        Assert.Equal(QualityLevel.Fastest, QualitySettings.currentLevel);
+        Assert.StartsWith("scene 0 timeScale 1 quality Fastest", Play.Do("show"));
         Assert.Equal("True", Play.Get("HomeMainMenu.AllTigger[0].activeSelf"));
         Assert.Equal("False", Play.Get("HomeMainMenu.AllTigger[1].activeSelf"));
         Assert.Contains("GiraphicThisGame = 0", Play.Do("prefs"));
@@ -167,7 +172,7 @@ public class MenuTests
         Play.Do("click HomeMainMenu.PlayLevel 1", "run 30");
         Assert.Equal("True", Play.Get("MainStop.BoolsGerphic[0].activeSelf"));
         Play.Do("click MainStop.SelectGerphic 2");
-        Assert.Equal(QualityLevel.Simple, QualitySettings.currentLevel);
+        Assert.Contains("quality Simple", Play.Do("show"));
         Assert.Equal("False", Play.Get("MainStop.BoolsGerphic[0].activeSelf"));
         Assert.Equal("True", Play.Get("MainStop.BoolsGerphic[2].activeSelf"));
         Assert.Contains("GiraphicThisGame = 2", Play.Do("prefs"));

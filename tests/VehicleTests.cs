@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The M113 carrier (saved level 2, build index 2) and the tank (saved level 3, build index 3).
+// The M113 carrier (saved level 2 in build index 2, or 6 in build index 3) and the tank (saved
+// level 3, build index 3).
 public class VehicleTests
 {
     const string M113Yaw = "Modaraha_Player.RotateM113.HeadRotate.eulerAngles";
@@ -25,14 +26,14 @@ public class VehicleTests
         return car == null ? Vector3.forward : car.transform.position;
     }
 
-    internal static void WaitForACar()
+    static void WaitForACar()
     {
         Assert.True(Play.Until(CarDriving));
         Play.Do("run 1");
     }
 
     // Turns the M113's gun onto the first car and holds the trigger until the car is wrecked.
-    internal static void MachineGunTheCar()
+    static void MachineGunTheCar()
     {
         Look.Turn(M113Yaw, "Modaraha_Player.FireGunM113.PosFireGun.position", 20, DrivingCar, 1.5f);
         Play.Do("press FireButtonM113");
@@ -53,7 +54,11 @@ public class VehicleTests
     [Fact]
     public void M113AimsAndMachineGunsACar()
     {
-        Play.Level(2, 2);
+        // Level 6 plays in the M113 on map 3; full armour keeps it alive until the first car comes.
+        Play.Level(3, 6, 1, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", 2); });
+        // The foot soldier's fire button is hidden with him.
+        Play.Do("press FireButton", "run 1", "release FireButton");
+        Assert.Equal("30", Play.Get("Player.WP.Ammo"));
         Play.Do("axis Mouse X 1", "run 1", "axis Mouse X 0");
         Assert.InRange(Look.Vec(M113Yaw).y, 18, 21);
         Assert.InRange(Look.Vec("Modaraha_Player.FireGunM113.PosFireGun.eulerAngles").y, 18, 21);
@@ -64,11 +69,19 @@ public class VehicleTests
         Assert.True(Play.Number("Modaraha_Player.FireGunM113.Ammo") <= 492);
         Assert.Contains("TextAmmo: Ammo : " + Play.Get("Modaraha_Player.FireGunM113.Ammo"), Play.Do("show"));
         Assert.Contains("TextManyCarForTank: Terrorist Cars :  1 /", Play.Do("show"));
+    }
 
-        // With no armour, the soldiers' hits take its health.
+    [Fact]
+    public void M113WithoutArmourLosesHealthUnderFireAndDies()
+    {
+        Play.Level(3, 6, 3);
         Assert.True(Play.Until(() => Play.Number("HealthPlayer_M133.Health") < 100));
         Assert.Equal("0", Play.Get("HealthPlayer_M133.PrisentArmor"));
         Assert.Contains("TextHealth: " + Play.Get("HealthPlayer_M133.Health") + "%", Play.Do("show"));
+        Assert.True(Play.Until(() => !Scenes.Find("M113").activeSelf));
+        Play.Do("run 6");
+        Assert.Equal("True", Play.Get("MainStop.DataVictoryOrGameOver.Main_GameOver.activeSelf"));
+        Assert.StartsWith("scene 3 timeScale 0", Play.Do("show"));
     }
 
     [Theory]
@@ -84,9 +97,11 @@ public class VehicleTests
     }
 
     [Fact]
-    public void TankCannonWrecksACarAndReloads()
+    public void TankCannonZoomsWrecksACarAndReloads()
     {
         Play.Level(3, 3);
+        Play.Do("slide SliderForZoomCannon 30", "run 0.1");
+        Assert.Equal("30", Play.Get("TankScript.ThisClaasForRotate.ThisCameraTank.fieldOfView"));
         WaitForACar();
         Cannon(DrivingCar, "Terrorist car");
         Assert.Equal("1", Play.Get("MainStop.ScoreCar"));
@@ -122,16 +137,29 @@ public class VehicleTests
     }
 
     [Fact]
+    public void TankAfterAFootLevelTakesHitsQuietly()
+    {
+        // The modes' flags are static and outlive the scene, as in a game that goes on to a tank level.
+        Play.Start(1, 1, () => PlayerPrefs.SetInt("YouLevelNow", 1));
+        Play.Do("run 0.1");
+        PlayerPrefs.SetInt("YouLevelNow", 3);
+        Engine.LoadScene(3);
+        Play.Do("run 2", "click MainStop.HideMassageTarget");
+        Assert.True(Play.Until(Play.SoldierAtThePin));
+        Assert.DoesNotContain("NullReferenceException", Play.Do("run 25"));
+    }
+
+    [Fact]
     public void TankBlastKillsSoldiers()
     {
         Play.Level(3, 3);
-        Play.Do("run 3");
-        for (int i = 0; i < 200 && !(Look.Count("Soldier(Clone)") > 0 && Look.Vec("Enemy_City.transform.position").z < 24); i++)
-        {
-            if (CarDriving() && Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable") == "True")
-                Cannon(DrivingCar, "Terrorist car");
-            Play.Do("run 1");
-        }
+        BlastASoldierAtThePin();
+    }
+
+    // The soldiers reach the pin before the first car comes; the cannon's blast kills them.
+    internal static void BlastASoldierAtThePin()
+    {
+        Assert.True(Play.Until(Play.SoldierAtThePin));
         float kills = Play.Number("MainStop.DataVictoryOrGameOver.ManyKill");
         Cannon(First("Enemy_City"), "• Distance : ");
         Play.Do("run 0.5");
