@@ -38,8 +38,9 @@ public static class Shell
                 button.GetComponent<Selectable>().SetHeld(words[0] == "press");
                 break;
             case "slide":
-                GameObject slider = Scenes.Find(rest.Substring(0, rest.LastIndexOf(' ')));
-                if (slider == null) { Console.WriteLine("no object named " + rest); break; }
+                string sliderName = rest.Substring(0, rest.LastIndexOf(' '));
+                GameObject slider = Scenes.Find(sliderName);
+                if (slider == null) { Console.WriteLine("no object named " + sliderName); break; }
                 slider.GetComponent<Slider>().value = Number(words[words.Length - 1]);
                 break;
             case "axis":
