@@ -127,6 +127,7 @@ public static class Shell
             }
             if (f == null && p == null) return "no " + name + " in " + type.Name;
             value = f != null ? f.GetValue(value) : p.GetValue(value);
+            if (index >= 0 && index >= ((IList)value).Count) return "no " + names[i] + " in " + type.Name;
             if (index >= 0) value = ((IList)value)[index];
         }
         return value;

@@ -121,6 +121,7 @@ public class MainStop : MonoBehaviour
         YouLevelNow = PlayerPrefs.GetInt("YouLevelNow");
         YesAdOrNoAd = PlayerPrefs.GetInt("YesAdOrNoAd");
         DataVictoryOrGameOver.PrsintLevel = PlayerPrefs.GetFloat("PrsintLeveLBar");
+        DataVictoryOrGameOver.LevelBar.fillAmount = PlayerPrefs.GetFloat("PrsintFillBar");
         NextLevel = YouLevelNow + 1;
         DataVictoryOrGameOver.UI_yourLevelNow.text = "LeveL . " + YouLevelNow;
         DataVictoryOrGameOver.UINextLevel.text = "LeveL . " + NextLevel;

@@ -176,6 +176,16 @@ public class LevelTests
         Play.Do("run 5", "click MainStop.ButtonNextLevel true", "run 1");
         Assert.Contains("UI_My_Have_Moeny: " + kills * price + " . EGP", Play.Do("show"));
         Assert.StartsWith("scene 0 timeScale 1", Play.Do("show"));
+
+        // A lost next level leaves the menu's bar as the win left it.
+        Play.Do("run 6");
+        string bar = Play.Get("HomeMainMenu.LodingCompileteLevel[0].fillAmount");
+        Play.Do("click HomeMainMenu.PlayLevel 1", "run 31", "click MainStop.HideMassageTarget");
+        Assert.True(Play.Until(Over, 200));
+        Play.Do("run 4");
+        Assert.Equal("True", Play.Get("MainStop.DataVictoryOrGameOver.Main_GameOver.activeSelf"));
+        Play.Do("click MainStop.ButtonNextLevel true", "run 7");
+        Assert.Equal(bar, Play.Get("HomeMainMenu.LodingCompileteLevel[0].fillAmount"));
     }
 
     [Fact]
