@@ -104,9 +104,12 @@ public class ArrawMap : MonoBehaviour
                 ObjArraw.SetActive(true);
                 TimeForShow += Time.deltaTime * 2;
             }
-            // Called every frame while the flag is set, so these calls pile up and keep firing 3 s
-            // later.
-            Invoke("FalseAllowLanchArraw", 3);
+            // One pending clear at a time: the flag drops 3 s after it was raised, and the next
+            // scan raises it again while a target is in range.
+            if (!IsInvoking("FalseAllowLanchArraw"))
+            {
+                Invoke("FalseAllowLanchArraw", 3);
+            }
         }
     }
     void FalseAllowLanchArraw() {

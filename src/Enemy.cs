@@ -219,9 +219,9 @@ public class Enemy : MonoBehaviour
         {
             DataFireGun.EffectFireGun.gameObject.SetActive(DataFireGun.AllowFireGun);
                 DataFireGun.PosForLoopFireGun.LookAt(DataFireGun.HeadPlayer.position);
-                // Each frame the muzzle moves part of the way toward the aim pivot, about 2/60 of
-                // the gap at 60 fps.
-                DataFireGun.PosFireGun.eulerAngles = Vector3.Lerp(DataFireGun.PosFireGun.eulerAngles, DataFireGun.PosForLoopFireGun.eulerAngles,2* Time.deltaTime);
+                // Each frame the muzzle turns part of the way toward the aim pivot, about 2/60 of
+                // the gap at 60 fps, the short way round.
+                DataFireGun.PosFireGun.rotation = Quaternion.Lerp(DataFireGun.PosFireGun.rotation, DataFireGun.PosForLoopFireGun.rotation,2* Time.deltaTime);
             DataFireGun.UseFireTime += Time.deltaTime * 1;
             // With the magazine empty, the aim keeps tracking but no more shots fire.
             if (DataFireGun.BulletEnemy >= 1)

@@ -185,9 +185,8 @@ public class Enemy_City : MonoBehaviour
                 }
 
                     }
-                    // Always true for 0-5, so an ally pick is overwritten by the player as target,
-                    // but HeadPlayer remains the ally's head.
-                    if (EnemyMovement.TypeTarget >= 0 && EnemyMovement.TypeTarget <= 5)
+                    // Choices 0-2, and an ally choice with no ally present, take the player.
+                    if (EnemyMovement.TypeTarget >= 0 && EnemyMovement.TypeTarget <= 2)
                     {
                         EnemyMovement.TargetSoliderEgypt = GameObject.FindGameObjectWithTag("Player").transform;
                     if (DataFireGun.HeadPlayer == null)
@@ -203,6 +202,9 @@ public class Enemy_City : MonoBehaviour
                     }
                 }
                 }
+            //Take the data
+            DataFireGun.AllowFireGun = true;
+            }
            
             // Turns only around y so the body stays upright while facing the target.
             Vector3 Direction = EnemyMovement.TargetSoliderEgypt.position - transform.position;
@@ -211,9 +213,6 @@ public class Enemy_City : MonoBehaviour
                 transform.rotation = Quaternion.Euler(0f, LookDir.y, 0f);
             //Getting the distance between the enemy and the target
                 EnemyMovement.Distance = Vector3.Distance(transform.position, EnemyMovement.TargetSoliderEgypt.position);
-            //Take the data
-            DataFireGun.AllowFireGun = true;
-            }
      
     }
     void Update()
@@ -236,11 +235,17 @@ public class Enemy_City : MonoBehaviour
                 DataFireGun.AllowFireGun = false;
                 AnimEnemy.SetBool("Run", false);
                 Agent.Stop();
-                // This runs every stunned frame, so the repeat and the 15 s recovery are scheduled
-                // again each frame.
-                InvokeRepeating("GetTheTarget", 0, 5);
+                // This runs every stunned frame; the repeat and the 15 s recovery are scheduled
+                // once, or they would pile up and cut short the next stun.
+                if (!IsInvoking("GetTheTarget"))
+                {
+                    InvokeRepeating("GetTheTarget", 0, 5);
+                }
                 EnemyMovement.B_AnimMove = false;
-                Invoke("GoBackToYourConsciousness", 15);
+                if (!IsInvoking("GoBackToYourConsciousness"))
+                {
+                    Invoke("GoBackToYourConsciousness", 15);
+                }
             }     
         }
         HealthThisEnemy();
@@ -354,7 +359,7 @@ public class Enemy_City : MonoBehaviour
                     if (DataFireGun.HeadPlayer != null)
                     {
                         DataFireGun.PosForLoopFireGun.LookAt(DataFireGun.HeadPlayer.position);
-                        DataFireGun.PosFireGun.eulerAngles = Vector3.Lerp(DataFireGun.PosFireGun.eulerAngles, DataFireGun.PosForLoopFireGun.eulerAngles, 2 * Time.deltaTime);
+                        DataFireGun.PosFireGun.rotation = Quaternion.Lerp(DataFireGun.PosFireGun.rotation, DataFireGun.PosForLoopFireGun.rotation, 2 * Time.deltaTime);
                     }
                     DataFireGun.UseFireTime += Time.deltaTime * 1;
 
@@ -459,6 +464,11 @@ public class Enemy_City : MonoBehaviour
                     DataFireGun.TimeForShooting = 0;
 
                 }
+            }
+            else
+            {
+                // The last bullet may go in the firing window; the empty gun's flash goes off.
+                DataFireGun.EffectFireGun.gameObject.SetActive(false);
             }
 
         }

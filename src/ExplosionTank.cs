@@ -19,11 +19,9 @@ public class ExplosionTank : MonoBehaviour
 		if(Coll.gameObject.transform.tag == "Enemy_City")
 		{
 			Coll.gameObject.GetComponent<Enemy_City>().ThisIsVhealthEnemy.AllowDitEnemyFromGeranada = true;
+			// The trigger goes off once it has marked an enemy, not on the ground it lands on.
+			ThisSphereCollider.enabled = false;
 		}
-
-		// Turning the trigger off right after the first contact means a single explosion marks at
-		// most one enemy.
-		ThisSphereCollider.enabled = false;
 
 		Destroy(this.gameObject, 0.5f);
 	}

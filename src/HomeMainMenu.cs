@@ -117,10 +117,10 @@ public class HomeMainMenu : MonoBehaviour {
 		if (PrisentArmor <= 0) {
 			PrisentArmor = 0;
 		}
-		// Loads before ButtonNamberGiraphic(1), whose SaveData would otherwise write the unloaded
-		// armour and durability over the saved ones; the menu then opens on graphics 1.
+		// Loads before ButtonNamberGiraphic, whose SaveData would otherwise write the unloaded
+		// armour and durability over the saved ones; the menu then opens on the saved graphics.
 		GetDataThisScriptSaved();
-		ButtonNamberGiraphic(1);
+		ButtonNamberGiraphic(NamberGiraphic);
 		DistributionOfStages();
 		Screen.sleepTimeout = - 1;
 		namberNusic = Random.Range(0, 5);
@@ -166,7 +166,7 @@ public class HomeMainMenu : MonoBehaviour {
 		GiveYouReward = PlayerPrefs.GetFloat("ThisYouReward");
 		PrisentArmor = PlayerPrefs.GetFloat("PrisentArmor");
 		NamberDurability = PlayerPrefs.GetInt("NamberDurability");
-		NamberGiraphic = PlayerPrefs.GetInt("GiraphicThisGame");
+		NamberGiraphic = PlayerPrefs.GetInt("GiraphicThisGame", 1);
 		MyHaveMoeny = PlayerPrefs.GetFloat("SaveMyMoany");
 		if (PlayerPrefs.HasKey("ThisYouReward")) {
 			// The stored reward is added on top of the balance already read from "SaveMyMoany",
@@ -337,7 +337,7 @@ public class HomeMainMenu : MonoBehaviour {
 			ClassLevelAmount.NextLevelNow = YouLevelNow + 1;
 			// The bar fills at a quarter per second, so a full bar takes four seconds.
 			ClassLevelAmount.TimeDeltaTimeFillAmound += Time.deltaTime * 0.25f;
-			if (ClassLevelAmount.TimeDeltaTimeFillAmound >= 0 && ClassLevelAmount.TimeDeltaTimeFillAmound <= 0.08f) {
+			if (ClassLevelAmount.TimeDeltaTimeFillAmound >= 0 && ClassLevelAmount.TimeDeltaTimeFillAmound <= 0.08f && !ClassLevelAmount.LoopScore.isPlaying) {
 				ClassLevelAmount.LoopScore.Play();
 			}
 			// Stops once the animated fill reaches the saved progress. The upper bound of +5 only
@@ -364,8 +364,8 @@ public class HomeMainMenu : MonoBehaviour {
 			// UseTimeWatch rises 15 per second, so TimeM goes up once a second; when it reaches 11
 			// the countdown ends and the button is enabled again.
 			UseTimeWatch += Time.deltaTime * 15;
-			// Shows "0 : 0" before TimeM, so counts of 10 or more read as three digits.
-			WatchAdFillScreen.text = "0 : 0" + TimeM;
+			// Shows TimeM in two digits: "0 : 07", "0 : 10".
+			WatchAdFillScreen.text = "0 : " + TimeM.ToString("00");
 			if (UseTimeWatch >= 15) {
 				TimeM++;
 				UseTimeWatch = 0;
@@ -406,7 +406,7 @@ public class HomeMainMenu : MonoBehaviour {
 				case 5:TextMassage.text = "Sorry, Your purchase failed";
 				AllowStartMassage = true;
 				break;
-				case 6:TextMassage.text = "You Now In LeveL Namber " + ClassLevelAmount.NextLevelNow + string.Empty;
+				case 6:TextMassage.text = "You Now In LeveL Namber " + YouLevelNow + string.Empty;
 				AllowStartMassage = true;
 				break;
 				case 7:TextMassage.text = "Now .. You Can Rent Any Weapon .. Go To Store Then Select The Weapon you Want";
@@ -623,11 +623,13 @@ public class HomeMainMenu : MonoBehaviour {
 			SellectWeapon = true;
 			SellectArmor = false;
 			SellectBeadAid = false;
+			Namber_WeaponStore = 0;
+			SelectLeftOrRight(false);
 		} else if (NamberSellect == 1) {
 			SellectWeapon = false;
 			SellectArmor = true;
 			// Weapon and armor share Namber_WeaponStore, so entering the armor store resets it to
-			// 0; the weapon index is not reset when going back.
+			// 0; going back resets it too and shows the weapon at 0, the one BuydThis then sells.
 			Namber_WeaponStore = 0;
 			SellectBeadAid = false;
 		}

@@ -410,9 +410,9 @@ public class MainStop : MonoBehaviour
     void Victory() {
         if (TheScore >= AllScore)
         {
-            // With || this test is true for every value, so reaching the target always overwrites
-            // any earlier result with 1 (victory).
-            if (DataVictoryOrGameOver.NamberYourVictoryOrGameOver != 0 || DataVictoryOrGameOver.NamberYourVictoryOrGameOver != 2)
+            // A loss recorded before the target is reached stands (0 is also the value before any
+            // result); a victory whose reward is taken (OrderOrder[3] cleared) holds.
+            if (!CalculateGameOverOrVictory || !DataVictoryOrGameOver.OrderOrder[3])
             {
                 EnemyCity_Instantiate = false;
                 Car_Instantiate = false;
@@ -639,11 +639,13 @@ public class MainStop : MonoBehaviour
                 }
             }
         }
-        // Reaching the target raises the level by one; progress itself is not reset here.
+        // Reaching the target raises the level by one and wraps the progress, so a later step
+        // cannot raise it again before ComputationalStepsNamber_Zero wraps it.
         if (DataVictoryOrGameOver.PrsintLevel >= AllScore)
         {
             DataVictoryOrGameOver.AudioToCliEnemy.Play();
             YouLevelNow += 1;
+            DataVictoryOrGameOver.PrsintLevel %= AllScore;
             NextLevel = YouLevelNow + 1;
             DataVictoryOrGameOver.AudioToCliEnemy.Play();
             DataVictoryOrGameOver.AudioLoopScore.Stop();

@@ -258,10 +258,9 @@ public class Modaraha_Player : MonoBehaviour
                                 Scriptferinds_Player.TimeToSpeakNow = 0.5f;
                                 Scriptferinds_Player.TimeToHideStringWoord = 8;
                                 Scriptferinds_Player.TalkNow = true;
-                                // The wreck is removed after 20 s, and only when a companion is
-                                // assigned.
-                                Destroy(ifCar.gameObject,20);
                             }
+                            // The wreck is removed after 20 s, with or without a companion.
+                            Destroy(ifCar.gameObject,20);
                             ifCar = null;
                         }
                     }

@@ -195,9 +195,13 @@ public class Player : MonoBehaviour
     public Animator AnimPlayer;
     void Start()
     {
-        // The start angle comes from the head. If its x is outside 289 to 385, the clamp in
-        // RotateHead snaps it on the first frame.
+        // The start angle comes from the head. eulerAngles reads pitch in 0 to 360, so a head
+        // looking down (0 to 180) is moved past 360 into the 289 to 385 band that RotateHead keeps.
         Control_Player. VectorPlayer = Control_Player.Head.eulerAngles;
+        if (Control_Player.VectorPlayer.x < 180)
+        {
+            Control_Player.VectorPlayer.x += 360;
+        }
 
         //#######  To Add Nomber UI - Ammo
 
@@ -445,9 +449,10 @@ public class Player : MonoBehaviour
         WP.UI_AllAmmo.text = WP.AllAmmo + "x";
 
 
-        // The "No Ammo" message is forced every frame while the magazine is empty. AnimationReload
-        // sets the code back to 0 after a refill.
-        if(WP.Ammo == 0)
+        // The "No Ammo" message is forced every frame while the magazine is empty and a spare is
+        // left; with none, FireGun's "You Need Bullets" stays. AnimationReload sets the code back
+        // to 0 after a refill.
+        if(WP.Ammo == 0 && WP.AllAmmo >= 1)
         {
             VirabileAllMassenger.AllMassinge = 1;
         }
@@ -686,7 +691,7 @@ public class Player : MonoBehaviour
                             }
 
                             //#######  To Paint In The Miror
-                            if (Hit.transform.gameObject.layer == 12)
+                            if (Hit.transform.gameObject.layer == 12 && Script_FerindsPlayer != null)
                             {
                                 Debug.Log("ﻦﻴﻓ ﺏﺮﻀﺘﺑ ﺖﻧﺍ ﺢﻤﻟﺍ ... ﺔﺨﺳﻮﻟﺍ ﺓﺮﻤﻟﺍ ﻦﺑﺍ ﺎﻳ");
                                 Script_FerindsPlayer.namberSpeaks = 3;

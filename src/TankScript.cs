@@ -240,8 +240,8 @@ public class TankScript : MonoBehaviour
 	            TihsRigidbody.transform.eulerAngles += Random.insideUnitSphere * 7.5f;
 
 
-	          // Only the friendly speech and the delayed destroy depend on Scriptferinds_Player.
-	          // Without it the car is never removed by this code.
+	          // Only the friendly speech depends on Scriptferinds_Player; the wreck is removed 20 s
+	          // later either way.
 	          if(Scriptferinds_Player != null)
 	          {
 	               // RandSpeake comes from Random.Range(0, 8), so it is always 0..7; values 0-2,
@@ -265,8 +265,8 @@ public class TankScript : MonoBehaviour
 	               Scriptferinds_Player.TimeToSpeakNow = 0.5f;
 	               Scriptferinds_Player.TimeToHideStringWoord = 8.0f;
 	               Scriptferinds_Player.TalkNow = true;
-	               Destroy(ScriptCar.gameObject, 20.0f);
 	          }
+	          Destroy(ScriptCar.gameObject, 20.0f);
             }
 
 	        else if(Hit.transform.gameObject.tag == "Ferind_Player")

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -168,8 +169,9 @@ public class FootTests
         Play.Level(1, 1);
         Assert.True(Play.Until(Play.SoldierAtThePin));
         Play.Do("run 0.5");
-        // Gas first: the soldiers at the pin are stunned.
-        Play.Do("click Player.SwitchGranade", "click Player.SwitchGranade", "click Player.ShootGranada 39", "run 3");
+        // Gas first: the soldiers at the pin are stunned, their recovery scheduled once, not each frame.
+        string log = Play.Do("click Player.SwitchGranade", "click Player.SwitchGranade", "click Player.ShootGranada 39", "run 3");
+        Assert.InRange(log.Split('\n').Count(line => line == "GetTheTarget"), 1, 4);
         Assert.Equal("3", Play.Get("Player.WP.IntgerGranadaGass"));
         Assert.Equal("True", Play.Get("Enemy_City.ThisIsVhealthEnemy.iCantSeeYou"));
         Assert.Equal("True", Play.Get("Enemy_City.ThisIsVhealthEnemy.Cough.activeSelf"));

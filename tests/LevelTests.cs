@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,22 +40,68 @@ public class LevelTests
         Assert.Equal("4", Play.Get("MainStop.ManyEnemy"));
     }
 
+    static IEnumerable<T> Active<T>() where T : Component
+    {
+        return Scenes.All<T>().Where(c => c.gameObject.activeInHierarchy);
+    }
+
+    static float Degrees(Transform a, Transform b)
+    {
+        return Mathf.Rad2Deg * (float)Math.Acos(Mathf.Clamp(Vector3.Dot(a.forward, b.forward), -1, 1));
+    }
+
+    // The most the muzzles turn away from their aim while the soldiers and passengers fire.
+    static float MuzzleOffAim(float seconds)
+    {
+        float most = 0;
+        for (int frame = 0; frame < seconds * 30; frame++)
+        {
+            Play.Do("run 0.034");
+            foreach (Enemy_City e in Active<Enemy_City>().Where(e => e.DataFireGun.BulletEnemy < 30))
+                most = Math.Max(most, Degrees(e.DataFireGun.PosFireGun, e.DataFireGun.PosForLoopFireGun));
+            foreach (Enemy e in Active<Enemy>().Where(e => e.DataFireGun.AllowFireGun))
+                most = Math.Max(most, Degrees(e.DataFireGun.PosFireGun, e.DataFireGun.PosForLoopFireGun));
+        }
+        return most;
+    }
+
     [Fact]
-    public void SoldiersWalkToThePinAndFireBursts()
+    public void SoldiersWalkToThePinTakeTheirTargetsAndFireBursts()
     {
         Play.Level(4, 4);
         Assert.True(Play.Until(() => Play.SoldierAtThePin()
             && Vector3.Distance(Look.Vec("Enemy_City.transform.position"), Look.Vec("Enemy_City.ClassTarget.PosThisPin")) <= 1));
         Play.Do("run 0.1");
-        Assert.Equal("FootRig", Play.Get("Enemy_City.EnemyMovement.TargetSoliderEgypt"));
+        // Choices 0 to 2 take the player, 3 and 4 the ally; this pair holds one of each.
+        var pair = Active<Enemy_City>().Where(e => e.EnemyMovement.TargetSoliderEgypt != null).ToList();
+        Assert.Equal(2, pair.Select(e => e.EnemyMovement.TypeTarget >= 3).Distinct().Count());
+        foreach (Enemy_City e in pair)
+        {
+            bool ally = e.EnemyMovement.TypeTarget >= 3;
+            Assert.Equal(ally ? "Baiyommy" : "FootRig", e.EnemyMovement.TargetSoliderEgypt.name);
+            Assert.Equal(ally ? "Head_Ferind" : "HeadPlayer", e.DataFireGun.HeadPlayer.name);
+        }
         Assert.True(Play.Until(() => Play.Number("Enemy_City.DataFireGun.BulletEnemy") < 30));
+        // The muzzle follows the aim the short way round, within the spread.
+        Assert.InRange(MuzzleOffAim(3), 0, 10);
         Assert.True(Play.Until(() => Play.Number("Player.HealthPlayer.PresintHealth") < 100));
+        Assert.True(Play.Until(() => Play.Number("Ferinds_Player.Health") < 100));
+    }
+
+    [Fact]
+    public void ASoldierOutOfBulletsPutsOutItsFlash()
+    {
+        Play.Level(4, 4, 1, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", 2); });
+        Assert.True(Play.Until(() => Active<Enemy_City>().Any(e => e.DataFireGun.BulletEnemy == 0)));
+        Play.Do("run 0.5");
+        Assert.All(Active<Enemy_City>().Where(e => e.DataFireGun.BulletEnemy == 0), e => Assert.False(e.DataFireGun.EffectFireGun.activeSelf));
     }
 
     [Fact]
     public void CarDrivesToTheStopPointAndReleasesFourPassengersWhoCloseIn()
     {
-        Play.Level(1, 1, 2);
+        // Armour keeps the player alive until the passengers come in range.
+        Play.Level(1, 1, 2, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", 2); });
         Assert.True(Play.Until(() => Look.Count("Car(Clone)") > 0));
         float start = Look.Vec("Car.transform.position").z;
         Play.Do("run 1");
@@ -72,7 +121,8 @@ public class LevelTests
         Assert.True(Vector3.Distance(Look.Vec("Enemy.transform.position"), Vector3.zero) < distance - 2);
         // They walk on the ground.
         Assert.All(Scenes.All<Enemy>(), e => Assert.Equal(0, e.transform.position.y, 3));
-        Assert.True(Play.Until(() => System.Linq.Enumerable.Any(Scenes.All<Enemy>(), e => e.DataFireGun.BulletEnemy < 30)));
+        Assert.True(Play.Until(() => Active<Enemy>().Any(e => e.DataFireGun.BulletEnemy < 30)));
+        Assert.InRange(MuzzleOffAim(15), 0, 12);
     }
 
     [Fact]
@@ -142,6 +192,15 @@ public class LevelTests
             if (Play.Get("ArrawMap.ObjArraw.activeSelf") == "True") shown = true; else hidden = true;
         }
         Assert.True(shown && hidden);
+        // In range for more than 3 s, it goes on blinking.
+        Play.Do("run 2");
+        int frames = 0;
+        for (int i = 0; i < 60; i++)
+        {
+            Play.Do("run 0.034");
+            if (Play.Get("ArrawMap.ObjArraw.activeSelf") == "True") frames++;
+        }
+        Assert.True(frames >= 30);
         Vector3 soldier = Look.Vec("ArrawMap.TargetGizmos.position");
         float yaw = (Mathf.Rad2Deg * (float)System.Math.Atan2(soldier.x, soldier.z) + 360) % 360;
         Assert.Equal(yaw, Look.Vec("ArrawMap.ObjArraw.transform.eulerAngles").y, 0);

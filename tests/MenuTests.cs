@@ -81,6 +81,19 @@ public class MenuTests
     }
 
     [Fact]
+    public void BackFromTheArmourStoreTheWeaponShownIsTheOneSold()
+    {
+        Menu(() => PlayerPrefs.SetFloat("SaveMyMoany", 9000));
+        Play.Do("click HomeMainMenu.SellectTyapStore 1", "click HomeMainMenu.SelectLeftOrRightArmor true", "click HomeMainMenu.SelectLeftOrRightArmor true");
+        Play.Do("click HomeMainMenu.SellectTyapStore 0", "run 0.1");
+        Assert.Contains("NameWeapon: AK", Play.Do("show"));
+        // The AK shown is owned: buying takes nothing.
+        Play.Do("click HomeMainMenu.BuydThis", "run 0.1");
+        Assert.Contains("UI_My_Have_Moeny: 9000 . EGP", Play.Do("show"));
+        Assert.Contains("ThisAllBuy1 = 1", Play.Do("prefs"));
+    }
+
+    [Fact]
     public void RentingWithTooLittleMoneyOrTheOwnedAkBuysNothing()
     {
         Menu(() => PlayerPrefs.SetFloat("SaveMyMoany", 139));
@@ -176,6 +189,12 @@ public class MenuTests
         Assert.Equal("False", Play.Get("MainStop.BoolsGerphic[0].activeSelf"));
         Assert.Equal("True", Play.Get("MainStop.BoolsGerphic[2].activeSelf"));
         Assert.Contains("GiraphicThisGame = 2", Play.Do("prefs"));
+
+        // The menu opens on the choice saved.
+        Play.Do("click MainStop.ButtonNextLevel true", "run 1");
+        Assert.StartsWith("scene 0 timeScale 1 quality Beautiful", Play.Do("show"));
+        Assert.Equal("True", Play.Get("HomeMainMenu.AllTigger[2].activeSelf"));
+        Assert.Contains("GiraphicThisGame = 2", Play.Do("prefs"));
     }
 
     [Fact]
@@ -197,7 +216,7 @@ public class MenuTests
     }
 
     [Theory]
-    [InlineData(2, "You Now In LeveL Namber 3")]
+    [InlineData(2, "You Now In LeveL Namber 2")]
     [InlineData(3, "Now .. You Can Rent Any Weapon .. Go To Store Then Select The Weapon you Want")]
     public void LevelNoticeOnTheMap(int level, string notice)
     {

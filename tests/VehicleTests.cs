@@ -55,7 +55,7 @@ public class VehicleTests
     public void M113AimsAndMachineGunsACar()
     {
         // Level 6 plays in the M113 on map 3; full armour keeps it alive until the first car comes.
-        Play.Level(3, 6, 1, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", 2); });
+        Play.Level(3, 6, 2, () => { PlayerPrefs.SetFloat("PrisentArmor", 100); PlayerPrefs.SetInt("NamberDurability", 2); });
         // The foot soldier's fire button is hidden with him.
         Play.Do("press FireButton", "run 1", "release FireButton");
         Assert.Equal("30", Play.Get("Player.WP.Ammo"));
@@ -64,11 +64,17 @@ public class VehicleTests
         Assert.InRange(Look.Vec("Modaraha_Player.FireGunM113.PosFireGun.eulerAngles").y, 18, 21);
 
         WaitForACar();
+        // The soldiers have killed Baiyommy by now.
+        Assert.True(Play.Until(() => Look.Count("Baiyommy") == 0, 5));
+        GameObject car = GameObject.FindGameObjectWithTag("Car");
         MachineGunTheCar();
         Assert.Equal("1", Play.Get("MainStop.ScoreCar"));
         Assert.True(Play.Number("Modaraha_Player.FireGunM113.Ammo") <= 492);
         Assert.Contains("TextAmmo: Ammo : " + Play.Get("Modaraha_Player.FireGunM113.Ammo"), Play.Do("show"));
         Assert.Contains("TextManyCarForTank: Terrorist Cars :  1 /", Play.Do("show"));
+        // Without him the wreck still goes 20 s later.
+        Play.Do("run 20");
+        Assert.True(car == null);
     }
 
     [Fact]
@@ -99,10 +105,13 @@ public class VehicleTests
     [Fact]
     public void TankCannonZoomsWrecksACarAndReloads()
     {
-        Play.Level(3, 3);
+        Play.Level(3, 3, 2);
         Play.Do("slide SliderForZoomCannon 30", "run 0.1");
         Assert.Equal("30", Play.Get("TankScript.ThisClaasForRotate.ThisCameraTank.fieldOfView"));
         WaitForACar();
+        // The soldiers kill Baiyommy while it comes.
+        Assert.True(Play.Until(() => Look.Count("Baiyommy") == 0, 10));
+        GameObject car = GameObject.FindGameObjectWithTag("Car");
         Cannon(DrivingCar, "Terrorist car");
         Assert.Equal("1", Play.Get("MainStop.ScoreCar"));
         Assert.Equal("False", Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable"));
@@ -118,6 +127,9 @@ public class VehicleTests
         Assert.Equal("False", Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable"));
         Play.Do("run 4");
         Assert.Equal("True", Play.Get("TankScript.ThisClaasForFireCannon.ButtonFireCannon.interactable"));
+        // Without him the wreck still goes 20 s after the shot.
+        Play.Do("run 13");
+        Assert.True(car == null);
     }
 
     [Theory]
@@ -153,7 +165,30 @@ public class VehicleTests
     public void TankBlastKillsSoldiers()
     {
         Play.Level(3, 3);
+        // A shell on the road just ahead of the running soldiers: they run into its blast.
+        Play.Do("axis Mouse Y -1", "run 0.4", "axis Mouse Y 0", "run 3");
+        Assert.Contains("Distance : 29.M", Play.Get("TankScript.ThisClaasForFireCannon.UI_TextInform.text"));
+        Assert.True(Play.Until(() => Look.Count("Soldier(Clone)") > 0 && Look.Vec("Enemy_City.transform.position").z < 39));
+        Play.Do("click TankScript.FireCannon", "run 1");
+        Assert.Equal("2", Play.Get("MainStop.DataVictoryOrGameOver.ManyKill"));
         BlastASoldierAtThePin();
+    }
+
+    [Fact]
+    public void ReachingTheTargetAfterPassengersGotOffStillLoses()
+    {
+        // Saved level 3 plays in the tank; map 1's target is four.
+        Play.Level(1, 3, 4);
+        BlastASoldierAtThePin();
+        Assert.True(Play.Until(Play.SoldierAtThePin));
+        Look.Turn(TankYaw, "TankScript.ThisClaasForRotate.ThisCameraTank.transform.position", 8, First("Enemy_City"), 3);
+        Assert.True(Play.Until(() => Play.Get("MainStop.CalculateGameOverOrVictory") == "True"));
+        Assert.Equal("2", Play.Get("MainStop.DataVictoryOrGameOver.NamberYourVictoryOrGameOver"));
+        Play.Do("click TankScript.FireCannon", "run 1");
+        Assert.True(Play.Number("MainStop.TheScore") >= 4);
+        Assert.Equal("2", Play.Get("MainStop.DataVictoryOrGameOver.NamberYourVictoryOrGameOver"));
+        Play.Do("run 3", "click MainStop.ButtonNextLevel true");
+        Assert.Contains("ThisYouReward = 0", Play.Do("prefs"));
     }
 
     // The soldiers reach the pin before the first car comes; the cannon's blast kills them.
