@@ -114,12 +114,12 @@ public class HomeMainMenu : MonoBehaviour {
 	void Start() {
 		AdmobAd.Instance().LoadInterstitialAd(true);
 		SelectLeftOrRight(false);
-		if (PrisentArmor <= 0) {
-			PrisentArmor = 0;
-		}
 		// Loads before ButtonNamberGiraphic, whose SaveData would otherwise write the unloaded
 		// armour and durability over the saved ones; the menu then opens on the saved graphics.
 		GetDataThisScriptSaved();
+		if (PrisentArmor <= 0) {
+			PrisentArmor = 0;
+		}
 		ButtonNamberGiraphic(NamberGiraphic);
 		DistributionOfStages();
 		Screen.sleepTimeout = - 1;

@@ -134,6 +134,12 @@ public class MenuTests
         Play.Do("run 0.1");
         Assert.Equal("False", Play.Get("HomeMainMenu.ButtonBuyArmor.interactable"));
         Assert.Equal(".Full Armor.", Play.Get("HomeMainMenu.UI_ButtonBuyArmor.text"));
+
+        // Armour used up in a level below 0 opens the menu at 0.
+        Menu(() => PlayerPrefs.SetFloat("PrisentArmor", -5));
+        Play.Do("click HomeMainMenu.SellectTyapStore 1", "run 0.1");
+        Assert.Equal("0", Play.Get("HomeMainMenu.PrisentArmor"));
+        Assert.Contains("TextArmor: 0%", Play.Do("show"));
     }
 
     [Theory]
