@@ -33,12 +33,12 @@ public class ArrawMap : MonoBehaviour
         GameObject NearsEnemys = null;
         foreach (GameObject Enemy in Enemys)
         {
-            float Ditforchek = Vector3.Distance(transform.position, Enemy.transform.position);
+            float DistanceForCheck = Vector3.Distance(transform.position, Enemy.transform.position);
             // Strict comparisons: a target exactly at the range edge is skipped, and on equal
             // distances the first one found wins.
-            if (RangeForSellectTarget > Ditforchek && Ditforchek < ShortesDistant)
+            if (RangeForSellectTarget > DistanceForCheck && DistanceForCheck < ShortesDistant)
             {
-                ShortesDistant = Ditforchek;
+                ShortesDistant = DistanceForCheck;
                 NearsEnemys = Enemy;
                 // Only ever set to true here; FalseAllowLanchArraw is what clears it.
                 AllowLanchArraw = true;
@@ -57,10 +57,10 @@ public class ArrawMap : MonoBehaviour
 
         foreach (GameObject TheCar in AllCar)
         {
-            float DitforchekCar = Vector3.Distance(transform.position, TheCar.transform.position);
-            if (RangeForSellectTarget > DitforchekCar && DitforchekCar < ShortesDistantCar)
+            float DistanceForCheckCar = Vector3.Distance(transform.position, TheCar.transform.position);
+            if (RangeForSellectTarget > DistanceForCheckCar && DistanceForCheckCar < ShortesDistantCar)
             {
-                ShortesDistantCar = DitforchekCar;
+                ShortesDistantCar = DistanceForCheckCar;
                 NearsCar = TheCar;
                 AllowLanchArraw = true;
             }

@@ -148,8 +148,8 @@ public class Car : MonoBehaviour {
                 MainStop.ScorePassengers = true;
             }
             Passengers = 0;
-            GameObject ThisBR = Instantiate(Explosion,this.transform.position,Quaternion.identity);
-            Destroy(ThisBR,10f);
+            GameObject ThisExplosion = Instantiate(Explosion,this.transform.position,Quaternion.identity);
+            Destroy(ThisExplosion,10f);
             this.gameObject.tag = ("Untagged");
             AllWheelsC[0].motorTorque = 0;
             AllWheelsC[1].motorTorque = 0;

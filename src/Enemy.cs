@@ -174,10 +174,10 @@ public class Enemy : MonoBehaviour
             {
                 // Picks a point up to Range away from the target, not from this enemy, so it
                 // repositions around the target.
-                Vector3 NewSpht = Random.insideUnitSphere * EnemyMovement.Range;
+                Vector3 RandomPlace = Random.insideUnitSphere * EnemyMovement.Range;
                 // The sample result is not checked; if no NavMesh point is within Range, the agent
                 // gets whatever position the hit holds.
-                NavMesh.SamplePosition(EnemyMovement.Target.position + NewSpht, out NavHitEnemy, EnemyMovement.Range, -1);
+                NavMesh.SamplePosition(EnemyMovement.Target.position + RandomPlace, out NavHitEnemy, EnemyMovement.Range, -1);
                 Agent.SetDestination(NavHitEnemy.position);
                 AnimEnemy.SetBool("Run", true);
                 Debug.DrawLine(transform.position, NavHitEnemy.position);
@@ -281,15 +281,15 @@ public class Enemy : MonoBehaviour
                         }
                         if (Hit.transform.gameObject.tag == "Ferind_Player")
                         {
-                            Ferinds_Player _Helth;
-                            _Helth = Hit.transform.GetComponent<Ferinds_Player>();
+                            Ferinds_Player _FerindPlayer;
+                            _FerindPlayer = Hit.transform.GetComponent<Ferinds_Player>();
                             if (EnemyMovement.Target != null)
                             {
                                 // 25 damage per hit; once the ally is at 2 or less, choice 0
                                 // points this enemy at the player next.
-                                _Helth.Health -= 25;
+                                _FerindPlayer.Health -= 25;
                             }
-                            if (_Helth.Health <= 2)
+                            if (_FerindPlayer.Health <= 2)
                             {
                                 EnemyMovement.NamberName = 0;
                             }

@@ -419,18 +419,18 @@ public class Enemy_City : MonoBehaviour
                                 }
                                 if (Hit.transform.gameObject.tag == "Ferind_Player")
                                 {
-                                    Ferinds_Player _Helth;
-                                    _Helth = Hit.transform.gameObject.GetComponent<Ferinds_Player>();
+                                    Ferinds_Player _FerindPlayer;
+                                    _FerindPlayer = Hit.transform.gameObject.GetComponent<Ferinds_Player>();
                                     Debug.Log("Hit ferend Player");
                                     // 10 damage per hit; at 1 or less the ally is set to 0 and
                                     // this enemy moves to choice 1, the player.
-                                    if (_Helth.Health >= 2)
+                                    if (_FerindPlayer.Health >= 2)
                                     {
-                                        _Helth.Health -= 10;
+                                        _FerindPlayer.Health -= 10;
                                     }
                                     else
                                     {
-                                        _Helth.Health = 0;
+                                        _FerindPlayer.Health = 0;
                                         EnemyMovement.TypeTarget = 1;
                                     }
                                 }

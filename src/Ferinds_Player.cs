@@ -58,24 +58,24 @@ public class Ferinds_Player : MonoBehaviour
 
         GameObject[] Enemys = GameObject.FindGameObjectsWithTag(NameTarget);
         float SortestDest = Mathf.Infinity;
-        GameObject AllDest = null;
+        GameObject NearestEnemy = null;
         foreach (GameObject Dest in Enemys)
         {
-            float MkDest = Vector3.Distance(transform.position, Dest.transform.position);
+            float DistanceForCheck = Vector3.Distance(transform.position, Dest.transform.position);
             // Only enemies strictly inside RangeTheGizome count; the nearest one wins, and with
             // none in range firing stops and the burst timer resets.
-            if (MkDest < RangeTheGizome)
+            if (DistanceForCheck < RangeTheGizome)
             {
-                if (MkDest < SortestDest)
+                if (DistanceForCheck < SortestDest)
                 {
-                    SortestDest = MkDest;
-                    AllDest = Dest;
+                    SortestDest = DistanceForCheck;
+                    NearestEnemy = Dest;
                 }
             }
         }
-        if (AllDest != null)
+        if (NearestEnemy != null)
         {
-            TargetEnemy = AllDest.transform;
+            TargetEnemy = NearestEnemy.transform;
             AllowFireGun = true;
         }
         else
@@ -138,8 +138,8 @@ public class Ferinds_Player : MonoBehaviour
     {
         // The aim point is lifted by a random 0.4 to 1.083 units above the target's origin, so
         // hits land at varying heights.
-        Vector3 TargetSizeEne = new Vector3(TargetEnemy.position.x,TargetEnemy.position.y+Random.Range(0.4f,1.083f),TargetEnemy.position.z);
-        FireGun.LookAt(TargetSizeEne);
+        Vector3 AimPointEnemy = new Vector3(TargetEnemy.position.x,TargetEnemy.position.y+Random.Range(0.4f,1.083f),TargetEnemy.position.z);
+        FireGun.LookAt(AimPointEnemy);
         // A fixed factor of 0.5 per frame moves the gun halfway toward the aim each frame,
         // independent of frame rate.
         LerpPosFire.rotation = Quaternion.Lerp(LerpPosFire.rotation, FireGun.rotation, 50f*0.01f);

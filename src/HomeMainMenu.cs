@@ -101,7 +101,7 @@ public class HomeMainMenu : MonoBehaviour {
 	public Image[] LodingCompileteLevel;
 	public AudioSource[] MusicMainMenu;
 	public int namberNusic;
-	int SP;
+	int LevelToPlay;
 	[Header("Sellect Giraphic")]
 	public int NamberGiraphic;
 	public GameObject[] AllTigger;
@@ -517,15 +517,15 @@ public class HomeMainMenu : MonoBehaviour {
 		ImageLoading.sprite = AllImageLoading[namberLevel];
 		MusicMainMenu[namberNusic].Play();
 		AnimCanvas.SetTrigger("Loading");
-		// The scene loads 28 seconds later, while the loading animation and music play; SP must be
-		// set before that delay ends, and it is set right after this call.
+		// The scene loads 28 seconds later, while the loading animation and music play; LevelToPlay
+		// must be set before that delay ends, and it is set right after this call.
 		Invoke("StartPlay", 28f);
-		SP = namberLevel;
+		LevelToPlay = namberLevel;
 	}
 	void StartPlay() {
 		SaveData();
 		// namberLevel is used as both the loading sprite index and the build index of the scene.
-		SceneManager.LoadScene(SP);
+		SceneManager.LoadScene(LevelToPlay);
 	}
 	public void OpeanURLMyGame(string OpeanURL) {
 		SoundGame.Play();

@@ -77,26 +77,26 @@ public class Modaraha_Player : MonoBehaviour
         {
             if (Hit.transform.gameObject.tag == "Enemy_City")
             {
-                Enemy_City hh = Hit.transform.gameObject.GetComponent<Enemy_City>();
+                Enemy_City EnemyCityScript = Hit.transform.gameObject.GetComponent<Enemy_City>();
                 FireGunM113.Obj_Health_Enemy.SetActive(true);
                 FireGunM113.PointWeapon.color = FireGunM113.TowColorRedOrWhite[1];
                 FireGunM113.PresentHealthEnemy.color = FireGunM113.TowColorRedOrWhite[1];
-                FireGunM113.PresentHealthEnemy.text = hh.ThisIsVhealthEnemy.Health + " %";
+                FireGunM113.PresentHealthEnemy.text = EnemyCityScript.ThisIsVhealthEnemy.Health + " %";
                 // Enemy health is shown as a fraction of 100, so a health of 50 fills half the
                 // bar.
-                FireGunM113.FillBooldEnemy.fillAmount = hh.ThisIsVhealthEnemy.Health / 100;
+                FireGunM113.FillBooldEnemy.fillAmount = EnemyCityScript.ThisIsVhealthEnemy.Health / 100;
             }
             else
                if (Hit.transform.gameObject.tag == "Car" || Hit.transform.gameObject.tag == "Un_Car")
             {
-                Car if_Car = Hit.transform.gameObject.GetComponent<Car>();
+                Car CarScript = Hit.transform.gameObject.GetComponent<Car>();
                 FireGunM113.Obj_Health_Enemy.SetActive(true);
                 FireGunM113.PointWeapon.color = FireGunM113.TowColorRedOrWhite[1];
                 FireGunM113.PresentHealthEnemy.color = FireGunM113.TowColorRedOrWhite[1];
-                FireGunM113.PresentHealthEnemy.text = if_Car.HealthCar + " %";
+                FireGunM113.PresentHealthEnemy.text = CarScript.HealthCar + " %";
                 // Car health is shown as a fraction of 300, so a health of 150 fills half the bar.
                 // The text still adds " %" to the raw value.
-                FireGunM113.FillBooldEnemy.fillAmount = if_Car.HealthCar / 300;
+                FireGunM113.FillBooldEnemy.fillAmount = CarScript.HealthCar / 300;
             }else
             if (Hit.transform.gameObject.tag != "Ferind_Player")
             {
@@ -200,11 +200,11 @@ public class Modaraha_Player : MonoBehaviour
                     
                             GameObject HitEffectWearPon = Instantiate(FireGunM113.ThisAllEffectFireGun[1], Hit.point, Quaternion.LookRotation(Hit.normal));
                             Destroy(HitEffectWearPon, 2);
-                            Enemy_City hhh = Hit.transform.GetComponent<Enemy_City>();
+                            Enemy_City EnemyCityScript = Hit.transform.GetComponent<Enemy_City>();
                             // A kill is counted only when health is already at 2 or less, and that
                             // hit deals no damage. From 100 at 25 per hit, health reaches 0 on the
                             // fourth hit and the kill registers on the fifth.
-                            if (hhh.ThisIsVhealthEnemy.Health <= 2)
+                            if (EnemyCityScript.ThisIsVhealthEnemy.Health <= 2)
                             {
                                 ScriptMianStop.IKilledEnemy = true;
                                 ScriptMianStop.Anim.SetTrigger("KillEnemy");
@@ -216,12 +216,12 @@ public class Modaraha_Player : MonoBehaviour
                                 }
                                 // Clearing the reference makes the damage step below skip this
                                 // hit.
-                                hhh = null;
+                                EnemyCityScript = null;
                             }
-                            if (hhh != null)
+                            if (EnemyCityScript != null)
                             {
-                                hhh.ThisIsVhealthEnemy.Health -= 25;
-                                hhh.DataFireGun.ShakeAmuend = 0.2f;
+                                EnemyCityScript.ThisIsVhealthEnemy.Health -= 25;
+                                EnemyCityScript.DataFireGun.ShakeAmuend = 0.2f;
                             }
                             
                     }
@@ -230,14 +230,14 @@ public class Modaraha_Player : MonoBehaviour
                        
                             GameObject HitEffectWearPon = Instantiate(FireGunM113.ThisAllEffectFireGun[2], Hit.point, Quaternion.LookRotation(Hit.normal));
                             Destroy(HitEffectWearPon, 2);
-                         Car ifCar = Hit.transform.gameObject.GetComponent<Car>();
-                        if (ifCar != null)
+                         Car CarScript = Hit.transform.gameObject.GetComponent<Car>();
+                        if (CarScript != null)
                         {
                             // At 35 per hit, a car at 300 drops to -15 on the ninth hit. That is
                             // the first hit at or below 1.
-                            ifCar.HealthCar -= 35;
+                            CarScript.HealthCar -= 35;
                         }
-                        if (ifCar.HealthCar <= 1)
+                        if (CarScript.HealthCar <= 1)
                         {
                             ScriptMianStop.ScoreCar += 1;
                             if(Scriptferinds_Player != null)
@@ -260,8 +260,8 @@ public class Modaraha_Player : MonoBehaviour
                                 Scriptferinds_Player.TalkNow = true;
                             }
                             // The wreck is removed after 20 s, with or without a companion.
-                            Destroy(ifCar.gameObject,20);
-                            ifCar = null;
+                            Destroy(CarScript.gameObject,20);
+                            CarScript = null;
                         }
                     }
                     Debug.Log("Fire Gun");

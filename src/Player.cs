@@ -463,17 +463,17 @@ public class Player : MonoBehaviour
         {
             // Sitting and standing move the view to a height of 0.8 or 1.2. Lerp by 0.5 each frame
             // halves the remaining distance per frame.
-            Vector3 TwoPlayerDontDown = new Vector3(Control_Player.RotateSllowHead.position.x , 0.8f , Control_Player.RotateSllowHead.position.z);
+            Vector3 SitPosition = new Vector3(Control_Player.RotateSllowHead.position.x , 0.8f , Control_Player.RotateSllowHead.position.z);
 
-            Control_Player.RotateSllowHead.position = Vector3.Lerp(Control_Player.RotateSllowHead.position , TwoPlayerDontDown , 0.5f);
+            Control_Player.RotateSllowHead.position = Vector3.Lerp(Control_Player.RotateSllowHead.position , SitPosition , 0.5f);
 
             Control_Player.SdantUpOrSitDown[0].SetActive(true);
             Control_Player.SdantUpOrSitDown[1].SetActive(false);
         }
         else
         {
-            Vector3 TwoPlayerDown = new Vector3(Control_Player.RotateSllowHead.position.x, 1.2f, Control_Player.RotateSllowHead.position.z);
-            Control_Player.RotateSllowHead.position = Vector3.Lerp(Control_Player.RotateSllowHead.position, TwoPlayerDown, 0.5f);
+            Vector3 StandPosition = new Vector3(Control_Player.RotateSllowHead.position.x, 1.2f, Control_Player.RotateSllowHead.position.z);
+            Control_Player.RotateSllowHead.position = Vector3.Lerp(Control_Player.RotateSllowHead.position, StandPosition, 0.5f);
             Control_Player.SdantUpOrSitDown[0].SetActive(false);
             Control_Player.SdantUpOrSitDown[1].SetActive(true);
         }
@@ -666,8 +666,8 @@ public class Player : MonoBehaviour
                         Instantiate(WP.AudioFireGun, WP.POSFireGun.position, Quaternion.identity);
 
                         //#######  To Create Rosasa 
-                        Rigidbody IbjRosaas = Instantiate(WP.ObjNullRosasa, WP.PosNullRosasa.position, WP.PosNullRosasa.rotation);
-                        IbjRosaas.velocity = WP.PosNullRosasa.TransformDirection(Vector3.forward * 1);
+                        Rigidbody ObjNullRosasa = Instantiate(WP.ObjNullRosasa, WP.PosNullRosasa.position, WP.PosNullRosasa.rotation);
+                        ObjNullRosasa.velocity = WP.PosNullRosasa.TransformDirection(Vector3.forward * 1);
 
                         //#######  To Create Bullet
                         Rigidbody ObjBullet = Instantiate(WP.ObjTillRosasa, WP.POSTillBullet.position, Quaternion.identity);
@@ -1099,10 +1099,10 @@ public class Player : MonoBehaviour
             if (AllowDitPlayer == true)
             {
 
-            Rigidbody Nukll = Instantiate(HealthPlayer.PlayerDit, transform.position, transform.rotation);
+            Rigidbody DitPlayer = Instantiate(HealthPlayer.PlayerDit, transform.position, transform.rotation);
             // The corpse gets a push of 1 unit per second backwards relative to the player's
             // facing.
-            Nukll.velocity = this.transform.TransformDirection(Vector3.back * (1));
+            DitPlayer.velocity = this.transform.TransformDirection(Vector3.back * (1));
             AllowDitPlayer = false;
             }
 

@@ -47,7 +47,7 @@ public class TankScript : MonoBehaviour
     public ForeFire ThisClaasForFireCannon;
 
     public RaycastHit Hit;
-    private float De;
+    private float DistanceToHit;
     private int RandSpeake;
 
 
@@ -128,22 +128,22 @@ public class TankScript : MonoBehaviour
 
 	void EffectFireCannon()
 	{
-		// This ray is cast every 0.2 s and sets De, which FireCannon later uses to choose the
-		// impact delay. De keeps its last value whenever the ray misses.
+		// This ray is cast every 0.2 s and sets DistanceToHit, which FireCannon later uses to choose
+		// the impact delay. DistanceToHit keeps its last value whenever the ray misses.
 		if(Physics.Raycast(ThisClaasForRotate.ThisCameraTank.transform.position, ThisClaasForRotate.ThisCameraTank.transform.forward, out Hit))
 		{
-			De = Vector3.Distance(ThisClaasForRotate.ThisCameraTank.transform.position,Hit.point);
-			De = Mathf.Round(De);
+			DistanceToHit = Vector3.Distance(ThisClaasForRotate.ThisCameraTank.transform.position,Hit.point);
+			DistanceToHit = Mathf.Round(DistanceToHit);
 
 			if(Hit.transform.gameObject.tag == "Car" || Hit.transform.gameObject.tag == "Un_Car")
 			{
-				ThisClaasForFireCannon.UI_TextInform.text = "• Terrorist car \n" + "• Distance :" + De + ".M \n<color=red>• Shoot Now..</color>";
+				ThisClaasForFireCannon.UI_TextInform.text = "• Terrorist car \n" + "• Distance :" + DistanceToHit + ".M \n<color=red>• Shoot Now..</color>";
 				ThisClaasForFireCannon.PountCannon.color = ThisClaasForFireCannon.ColorPoint[1];
 			}
 
 			else if(Hit.transform.gameObject.tag != "Ferind_Player")
 			{
-				ThisClaasForFireCannon.UI_TextInform.text = "• Distance : " + De + ".M";
+				ThisClaasForFireCannon.UI_TextInform.text = "• Distance : " + DistanceToHit + ".M";
 				ThisClaasForFireCannon.PountCannon.color = ThisClaasForFireCannon.ColorPoint[0];
 			}
 
@@ -153,13 +153,13 @@ public class TankScript : MonoBehaviour
 			{
 				if(Hit.transform.gameObject.tag == "Ferind_Player")
 				{
-					ThisClaasForFireCannon.UI_TextInform.text = "• Distance : " + De + ".M \n" +
+					ThisClaasForFireCannon.UI_TextInform.text = "• Distance : " + DistanceToHit + ".M \n" +
 					"• Baiyommy \n" + "<color=red>• Don't Shoot By The Cannon Otherwise You Lose</color>";	
 				}
 
 				else
 				{
-					ThisClaasForFireCannon.UI_TextInform.text = "• Distance : " + De + ".M \n" +
+					ThisClaasForFireCannon.UI_TextInform.text = "• Distance : " + DistanceToHit + ".M \n" +
 					"<color=red>• Don't Shoot By The Cannon Otherwise You Lose</color>";
 				}	
 			}
@@ -199,12 +199,12 @@ public class TankScript : MonoBehaviour
 
 		// Shots at 35 m or farther land 0.12 s after firing and nearer ones land at once; at
 		// exactly 35 the first branch is taken.
-		if(De >= 35)
+		if(DistanceToHit >= 35)
 		{
 			Invoke("EffectActerFireCannon", 0.12f);
 		}
 
-		else if(De <= 35)
+		else if(DistanceToHit <= 35)
 		{
 			EffectActerFireCannon();
 		}
@@ -229,15 +229,15 @@ public class TankScript : MonoBehaviour
             {
             	Car ScriptCar = Hit.transform.gameObject.GetComponent<Car>();
 
-	            Rigidbody TihsRigidbody = Hit.transform.gameObject.GetComponent<Rigidbody>();
+	            Rigidbody CarRigidbody = Hit.transform.gameObject.GetComponent<Rigidbody>();
 	            
 	            // Score goes up on every hit on a Car or Un_Car object, including one already at
 	            // zero health.
 	            ScriptCar.HealthCar = 0;
 	            ScriptMainStop.ScoreCar += 1;
 	            
-	            TihsRigidbody.velocity = Hit.transform.TransformDirection(Vector3.up * 15.0f);
-	            TihsRigidbody.transform.eulerAngles += Random.insideUnitSphere * 7.5f;
+	            CarRigidbody.velocity = Hit.transform.TransformDirection(Vector3.up * 15.0f);
+	            CarRigidbody.transform.eulerAngles += Random.insideUnitSphere * 7.5f;
 
 
 	          // Only the friendly speech depends on Scriptferinds_Player; the wreck is removed 20 s
