@@ -400,9 +400,7 @@ public class MainStop : MonoBehaviour
         if (GetScoreFromGeranada >= 1)
         {
             TheScore += GetScoreFromGeranada - 1;
-            int NowScore = GetScoreFromGeranada;
-            DataVictoryOrGameOver.ManyKill += NowScore;
-            NowScore = 0;
+            DataVictoryOrGameOver.ManyKill += GetScoreFromGeranada;
         }
         GetScoreFromGeranada = 0;
         AllowFellScore = false;

@@ -158,7 +158,7 @@ public class Modaraha_Player : MonoBehaviour
                 RotateM113.ThisCamera.transform.eulerAngles += Shake * 2;
                 RotateM113.WeaponRotateAxisY.eulerAngles += Shake * 2;
                 Rigidbody BulletFaireGunOne;
-                BulletFaireGunOne = Instantiate(FireGunM113.BulletLine, FireGunM113.PosFireGun.position, FireGunM113.PosFireGun.rotation) as Rigidbody;
+                BulletFaireGunOne = Instantiate(FireGunM113.BulletLine, FireGunM113.PosFireGun.position, FireGunM113.PosFireGun.rotation);
                 // The tracer moves at 60 units per second along the muzzle. Damage comes from the
                 // raycast below, not from this body.
                 BulletFaireGunOne.velocity = FireGunM113.PosFireGun.TransformDirection(Vector3.forward * 60);
@@ -269,7 +269,7 @@ public class Modaraha_Player : MonoBehaviour
                 Rigidbody bulletNull;
                 // The spent casing is thrown out slowly, at 1.9 units per second, from its own
                 // point.
-                bulletNull = Instantiate(FireGunM113.TheBulletNull, FireGunM113.PosBulletNull.position, FireGunM113.PosBulletNull.rotation) as Rigidbody;
+                bulletNull = Instantiate(FireGunM113.TheBulletNull, FireGunM113.PosBulletNull.position, FireGunM113.PosBulletNull.rotation);
                 bulletNull.velocity = FireGunM113.PosBulletNull.TransformDirection(Vector3.forward * 1.9f);
                 // The timer resets only after a real shot, so the next shot waits a full
                 // TimeShoot.
